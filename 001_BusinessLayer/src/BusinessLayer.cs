@@ -6,7 +6,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Text;
 using Microsoft.SqlServer.Management.Smo;
-using Model.Model;
+using static Model.Model;
 
 namespace BusinessLayer
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Model.Model;
+using static Model.Model;
 
 namespace SQLCompareTool
 {

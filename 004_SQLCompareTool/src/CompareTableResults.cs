@@ -1252,7 +1252,7 @@ namespace SQLCompareTool
         /// Stored procedures reuse the full script path. Every other mode goes to the column-change
         /// script.
         /// </summary>
-        private void toolStripButton4_Click(object sender, EventArgs e)
+        private void toolStripGenerateSQLReport_Click(object sender, EventArgs e)
         {
             if (onloadServer.Query == "StoredProcedure")
             {

@@ -158,9 +158,9 @@ namespace SQLCompareTool
                         // reusing the previous server's.
                         bl.CloseConnection();
 
-                        // Type 0 passes the stored login and password. Any other value opens the
+                        // Type 1 passes the stored login and password. Any other value opens the
                         // connection without them.
-                        if (sqlCompare.userSQLServers[currentServer].AuthenticationType == 0)
+                        if (sqlCompare.userSQLServers[currentServer].AuthenticationType == 1)
                         {
                             bl.OpenSQLConnection(sqlCompare.userSQLServers[currentServer].SQLInstance, sqlCompare.userSQLServers[currentServer].Database, sqlCompare.userSQLServers[currentServer].Login, sqlCompare.userSQLServers[currentServer].Password);
                         }

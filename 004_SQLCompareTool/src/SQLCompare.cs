@@ -33,7 +33,7 @@ namespace SQLCompareTool
 
         public bool FullVersion = true;
 
-        SQLCompare() { }
+        SQLCompare() { AddDefaultWords(); }
         /// <summary>
         /// Turns each character into its UTF-16 code doubled, written in decimal, with a dash after
         /// every fourth character. The count is of characters, not digits. For example "AB" gives

@@ -304,6 +304,34 @@ namespace SQLCompareTool
             ShowDetails();
         }
 
+        /// <summary>
+        /// Opens the stored procedures window for the selected rows, which it reads from
+        /// userSQLServers.
+        /// </summary>
+        public void MainMenuShowStoredProcedures(Object sender, EventArgs e)
+        {
+            sqlCompare.userSQLServers.Clear();
+            foreach (ListViewItem item in lstServers.SelectedItems)
+            {
+                foreach (SQLServers server in SQLCompare.Instance.sqlServers)
+                {
+                    if (server.Database == item.SubItems[1].Text && server.SQLInstance == item.Text)
+                    {
+                        UserSQLServers userSQLServer = new UserSQLServers();
+                        userSQLServer.SQLInstance = server.SQLInstance;
+                        userSQLServer.Database = server.Database;
+                        userSQLServer.AuthenticationType = server.AuthenticationType;
+                        userSQLServer.Login = server.Login;
+                        userSQLServer.Password = server.Password;
+                        sqlCompare.userSQLServers.Add(userSQLServer);
+                    }
+                }
+            }
+            ShowStoredProcedures procedures = new ShowStoredProcedures(mainForm);
+            procedures.MdiParent = mainForm;
+            procedures.Show();
+        }
+
         private void showTablesToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             Query = "Tables";

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using Model.Model;
+using static Model.Model;
 
 namespace SQLCompareTool
 {
@@ -58,15 +58,15 @@ namespace SQLCompareTool
             // instance and database set matches on its own, whatever the registered server; the
             // else branch runs only when one of them is empty. Each match opens a connection
             // again, so the title shows the last match.
-            foreach (Model.Model.SQLServers serverInfo in sqlCompare.sqlServers)
+            foreach (SQLServers serverInfo in sqlCompare.sqlServers)
             {
-                foreach (Model.Model.UserSQLServers serverDetails in sqlCompare.userSQLServers)
+                foreach (UserSQLServers serverDetails in sqlCompare.userSQLServers)
                 {
                     if (serverDetails.SQLInstance != "" && serverDetails.Database != "")
                     {
-                        // AuthenticationType 0 means a SQL login with the stored credentials; any
+                        // AuthenticationType 1 means a SQL login with the stored credentials; any
                         // other value uses integrated security.
-                        if (serverDetails.AuthenticationType == 0)
+                        if (serverDetails.AuthenticationType == 1)
                         {
                             // Connect using SQL credentials
                             bl.OpenSQLConnection(serverDetails.SQLInstance, serverDetails.Database, serverDetails.Login, serverDetails.Password);
@@ -81,7 +81,7 @@ namespace SQLCompareTool
                     }
                     else if (serverInfo.Database == serverDetails.Database && serverInfo.SQLInstance == serverDetails.SQLInstance)
                     {
-                        if (serverDetails.AuthenticationType == 0)
+                        if (serverDetails.AuthenticationType == 1)
                         {
                             // Connect using SQL credentials
                             bl.OpenSQLConnection(serverDetails.SQLInstance, serverDetails.Database, serverDetails.Login, serverDetails.Password);
@@ -131,7 +131,7 @@ namespace SQLCompareTool
                 UserSQLStoredProcedures userStoredProcedures = new UserSQLStoredProcedures();
                 userStoredProcedures.StoredProcedure = lstStoredProcedures.SelectedItems[i].Text.ToString();
 
-                ShowProcedureDetails procedureDetails = new ShowProcedureDetails(userStoredProcedures.StoredProcedure);
+                CompareTextScreen procedureDetails = new CompareTextScreen(mainForm, userStoredProcedures.StoredProcedure);
                 // mainForm must be an MDI container, or setting MdiParent throws.
                 procedureDetails.MdiParent = mainForm;
                 procedureDetails.Show();
