@@ -68,9 +68,7 @@ namespace BusinessLayer
             {
                 DataSet ds1 = new DataSet();
                 DataTable dt1 = new DataTable();
-                // The shared connection is closed before each query, so every table's lookup
-                // starts from a closed connection regardless of what the previous call left open.
-                da.CloseConnection();
+                // Every table's lookup runs on the connection the caller opened.
                 // Single quotes in the table name are doubled so the name stays inside the N'...'
                 // literal passed to sp_columns; a null table is sent as an empty name rather than
                 // throwing.

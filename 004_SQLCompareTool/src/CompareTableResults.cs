@@ -1535,7 +1535,7 @@ namespace SQLCompareTool
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(914, 627);
+            this.ClientSize = new System.Drawing.Size(914, 715);
             this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.btnDeployColumnChangesRight);
             this.Controls.Add(this.btnDeployColumnChangesLeft);

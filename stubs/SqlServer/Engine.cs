@@ -171,7 +171,7 @@ namespace SqlServerStandIn
                     ushort more = (ushort)(i < results.Count - 1 || error != null ? TokenWriter.DoneMore : 0);
                     if (results[i].Rows != null) tw.Result(results[i].Rows);
                     long? count = results[i].Rows?.Rows.Count ?? results[i].Count;
-                    tw.Done((ushort)(more | (count != null ? TokenWriter.DoneCount : 0)), count ?? 0);
+                    tw.Done((ushort)(more | (count != null ? TokenWriter.DoneCount : 0)), count ?? 0, (ushort)(results[i].Rows != null ? 0xC1 : 0));
                 }
                 if (error != null) tw.Done(TokenWriter.DoneError, 0);
                 else if (results.Count == 0) tw.Done(0, 0);

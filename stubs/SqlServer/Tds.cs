@@ -70,9 +70,10 @@ namespace SqlServerStandIn
             UsVarChar(message); BVarChar(server); BVarChar(""); w.Write(1);
         }
 
-        public void Done(ushort status, long rows)
+        /// <summary>SqlClient counts rows as affected only when the command is not a SELECT (0xC1).</summary>
+        public void Done(ushort status, long rows, ushort command = 0)
         {
-            w.Write((byte)0xFD); w.Write(status); w.Write((ushort)0xC1); w.Write(rows);
+            w.Write((byte)0xFD); w.Write(status); w.Write(command); w.Write(rows);
         }
 
         public void Result(ResultSet rs)
