@@ -113,10 +113,6 @@ SELECT c.Name, o.OrderId, o.OrderDate, o.Total
 FROM dbo.Customers c
 INNER JOIN dbo.Orders o ON o.CustomerId = c.CustomerId
 GO
-CREATE VIEW dbo.vSupplierList
-AS
-SELECT SupplierId, Name FROM dbo.Suppliers
-GO
 CREATE PROCEDURE dbo.GetCustomerOrders @CustomerId int
 AS
 SELECT Name, OrderId, OrderDate, Total
@@ -130,8 +126,4 @@ GO
 CREATE PROCEDURE dbo.ListProducts
 AS
 SELECT ProductId, Name, Price FROM dbo.Products WHERE Price > 0 ORDER BY Price DESC
-GO
-CREATE PROCEDURE dbo.GetSuppliers
-AS
-SELECT SupplierId, Name FROM dbo.vSupplierList
 GO

@@ -1,0 +1,118 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SQLCompareTool.Tests
+{
+    public class CompareTests
+    {
+        static CompareTableResults Compare(string query)
+        {
+            MainForm form = Sample.MainForm();
+            Sample.Select(Sample.Server("CompareA"), Sample.Server("CompareB", 1));
+            return new CompareOptions(form).Compare(query);
+        }
+
+        static TreeNode Node(CompareTableResults results, string tree, string text)
+        {
+            return Sample.Field<TreeView>(results, tree).Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == text);
+        }
+
+        [Fact]
+        public void TableModeMarksDifferingMatchingAndMissingTables()
+        {
+            CompareTableResults results = Compare("Table");
+            Assert.Equal(Color.Red, Node(results, "treeView1", "Customers").ForeColor);
+            Assert.Contains("No Match", Node(results, "treeView1", "Customers").Nodes.Cast<TreeNode>().Single(n => n.Text == "Column Name: Name").Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(Color.Black, Node(results, "treeView1", "Orders").Nodes[0].ForeColor);
+            Assert.Equal(Color.Red, Node(results, "treeView1", "Products").ForeColor);
+            Assert.NotNull(Node(results, "treeView1", "AuditLog<Ophaned Table> "));
+            Assert.NotNull(Node(results, "treeView2", "AuditLog<DOES NOT EXIST> "));
+            Assert.NotNull(Node(results, "treeView1", "Suppliers<DOES NOT EXIST> "));
+        }
+
+        [Fact]
+        public void ProcedureModeComparesTextWhenTheDatesDiffer()
+        {
+            CompareTableResults results = Compare("StoredProcedure");
+            Assert.Contains("Match:false", Node(results, "treeView1", "ListProducts").Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Contains("Match: true", Node(results, "treeView1", "AddOrder").Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(Color.Purple, Node(results, "treeView1", "PurgeAudit").ForeColor);
+            Assert.NotNull(Node(results, "treeView2", "Missing In: CompareB"));
+        }
+
+        [Fact]
+        public void ViewModeMarksTheSharedViewAndEachSidesOwn()
+        {
+            CompareTableResults results = Compare("Views");
+            Assert.Contains("Match: true", Node(results, "treeView1", "vCustomerOrders").Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(Color.Purple, Node(results, "treeView1", "vProductList").ForeColor);
+            Assert.Equal(Color.Purple, Node(results, "treeView2", "Missing In: CompareB").ForeColor);
+        }
+
+        [Fact]
+        public void DatabaseFilesModeComparesFilesByNameAndSize()
+        {
+            CompareTableResults results = Compare("DatabaseFiles");
+            Assert.StartsWith("File Size: ", Node(results, "treeView1", "CompareData").Nodes[0].Text);
+            Assert.Equal(Color.Purple, Node(results, "treeView1", "CompareA_log").ForeColor);
+            Assert.Equal(Color.Purple, Node(results, "treeView2", "CompareB_log").ForeColor);
+            Assert.False(Sample.Field<ToolStripButton>(results, "toolStripButton1").Enabled);
+        }
+
+        [Fact]
+        public void GenerateSqlScriptInTableModeAltersChangedColumnsAndCreatesMissingTables()
+        {
+            CompareTableResults results = Compare("Table");
+            MainForm form = Sample.MainForm();
+            Sample.Field<ToolStripButton>(results, "toolStripButton1").PerformClick();
+            CompareOptionsScriptIncludes options = Sample.Child<CompareOptionsScriptIncludes>(form);
+            Sample.Field<CheckBox>(options, "chkIndexes").Checked = true;
+            Sample.Field<Button>(options, "btnScriptNow").PerformClick();
+            string script = Sample.ScriptText(form);
+            Assert.Contains("ALTER TABLE Customers ALTER COLUMN Name nvarchar (200) NOT NULL", script);
+            Assert.Contains("ALTER TABLE Products ALTER COLUMN Price decimal (9) NULL", script);
+            Assert.Contains("CREATE TABLE [dbo].[AuditLog](", script);
+            Assert.DoesNotContain("CREATE TABLE [dbo].[Orders]", script);
+        }
+
+        [Fact]
+        public void DeployOnlyColumnChangesAltersTheCheckedTablesFromSpColumns()
+        {
+            CompareTableResults results = Compare("Table");
+            Node(results, "treeView1", "Customers").Checked = true;
+            Node(results, "treeView1", "Orders").Checked = true;
+            Sample.Field<Button>(results, "btnDeployColumnChangesLeft").PerformClick();
+            string script = Sample.ScriptText((MainForm)results.MdiParent);
+            Assert.Equal("ALTER TABLE Customers ALTER COLUMN Name nvarchar (200)", script.Trim());
+        }
+
+        [Fact]
+        public void GenerateReportAndDeployInProcedureModeScriptTheDifferingAndMissingProcedures()
+        {
+            CompareTableResults results = Compare("StoredProcedure");
+            Sample.Field<ToolStripButton>(results, "toolStripButton4").PerformClick();
+            string script = Sample.ScriptText((MainForm)results.MdiParent);
+            Assert.Contains("ALTER PROCEDURE DBO.LISTPRODUCTS", script);
+            Assert.Contains("CREATE PROCEDURE dbo.PurgeAudit", script);
+            Assert.DoesNotContain("AddOrder", script);
+        }
+
+        [Fact]
+        public void CompareTextScreenShowsBothTextsWithTheDifferingLineRed()
+        {
+            MainForm form = Sample.MainForm();
+            Sample.Select(Sample.Server("CompareA"), Sample.Server("CompareB", 1));
+            CompareTextScreen screen = new CompareTextScreen(form, "ListProducts");
+            RichTextBox left = Sample.Field<RichTextBox>(screen, "richTextBox1");
+            RichTextBox right = Sample.Field<RichTextBox>(screen, "richTextBox2");
+            int line = left.Lines.ToList().FindIndex(l => l.Contains("ORDER BY Name"));
+            Assert.Contains("ORDER BY Price DESC", right.Lines[line]);
+            left.Select(left.GetFirstCharIndexFromLine(line), 5);
+            Assert.Equal(Color.Red, left.SelectionColor);
+            left.Select(left.GetFirstCharIndexFromLine(0), 5);
+            Assert.Equal(Color.Black, left.SelectionColor);
+        }
+    }
+}
