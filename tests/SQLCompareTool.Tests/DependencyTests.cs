@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using UserControls;
+using Xunit;
+
+namespace SQLCompareTool.Tests
+{
+    public class DependencyTests
+    {
+        static DrawDependencies Draw(string name)
+        {
+            MainForm form = Sample.MainForm();
+            Sample.Select(Sample.Server("CompareA"));
+            DrawDependencies draw = new DrawDependencies(name, form, 0);
+            draw.MdiParent = form;
+            draw.Show();
+            return draw;
+        }
+
+        [Fact]
+        public void TheBoxesAreTheObjectsThatReferenceTheTableWithTheirTypes()
+        {
+            DrawDependencies draw = Draw("Orders");
+            var boxes = Sample.Field<System.Collections.Generic.List<DependencyBox>>(draw, "newBoxes");
+            Assert.True(boxes[0]._MainParent);
+            Assert.Equal("ORDERS", boxes[0]._name);
+            Assert.Equal(new[] { "ADDORDER", "GETCUSTOMERORDERS", "VCUSTOMERORDERS" }, boxes.Skip(1).Select(b => b._name).Distinct().OrderBy(n => n));
+            Assert.Equal("view", boxes.First(b => b._name == "VCUSTOMERORDERS").Controls.OfType<Label>().Last().Text);
+            Assert.Equal("stored procedure", boxes.First(b => b._name == "ADDORDER").Controls.OfType<Label>().Last().Text);
+        }
+
+        [Fact]
+        public void SendToBackAndBringToFrontReorderTheLayers()
+        {
+            DrawDependencies draw = Draw("Products");
+            ToolStripButton addMemo = Sample.Field<ToolStripButton>(draw, "toolStripAddMemo");
+            addMemo.PerformClick();
+            addMemo.PerformClick();
+            var notes = Sample.Field<System.Collections.Generic.List<DependencyNote>>(draw, "newNotes");
+            var boxes = Sample.Field<System.Collections.Generic.List<DependencyBox>>(draw, "newBoxes");
+            Assert.Equal(new[] { 2, 3 }, notes.Select(n => n._layerCurrent));
+
+            notes[1]._FrontOrBack = 0;
+            draw.Handler_LayersUpdated(notes[1], EventArgs.Empty);
+            Assert.Equal(new[] { 3, 1 }, notes.Select(n => n._layerCurrent));
+            Assert.All(boxes, b => Assert.Equal(2, b._layerCurrent));
+            Control picture = boxes[0].Parent;
+            Assert.Equal(picture.Controls.Count - 1, picture.Controls.GetChildIndex(notes[1]));
+            Assert.Equal(0, picture.Controls.GetChildIndex(notes[0]));
+
+            notes[1]._FrontOrBack = 1;
+            draw.Handler_LayersUpdated(notes[1], EventArgs.Empty);
+            Assert.Equal(new[] { 2, 3 }, notes.Select(n => n._layerCurrent));
+            Assert.Equal(0, picture.Controls.GetChildIndex(notes[1]));
+        }
+
+        [Fact]
+        public void TableInfoListsTheColumnsWithThePrimaryKeyAndRowCount()
+        {
+            DrawDependencies draw = Draw("Orders");
+            DependencyBox main = Sample.Field<System.Collections.Generic.List<DependencyBox>>(draw, "newBoxes")[0];
+            Sample.Invoke(draw, "Handler_TableInfoRequested", main, EventArgs.Empty);
+            DependencyTableInfo info = Sample.Field<System.Collections.Generic.List<DependencyTableInfo>>(draw, "newTables").Single();
+            ListViewItem[] rows = info.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().ToArray();
+            Assert.Equal(new[] { "OrderId", "CustomerId", "OrderDate", "Total" }, rows.Select(r => r.Text));
+            Assert.Equal(new[] { "YES", "NO", "NO", "NO" }, rows.Select(r => r.SubItems[3].Text));
+            Assert.All(rows, r => Assert.Equal("2", r.SubItems[4].Text));
+        }
+    }
+}
