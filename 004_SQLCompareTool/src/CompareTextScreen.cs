@@ -48,6 +48,9 @@ namespace SQLCompareTool
 
             // Both boxes must be filled before CompareRichTextBoxs colours them line by line.
             GetResults(sProcedure);
+            // Mono draws RichTextBox colours only when they are set after the handles exist.
+            IntPtr leftHandle = richTextBox1.Handle;
+            IntPtr rightHandle = richTextBox2.Handle;
             CompareRichTextBoxs();
         }
 
