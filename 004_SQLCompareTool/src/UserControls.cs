@@ -38,7 +38,24 @@ namespace UserControls
         protected override void OnParentChanged(EventArgs e)
         {
             base.OnParentChanged(e);
+            if (Parent != null)
+                Parent.Paint += (s, pe) => PaintOnParent(pe.Graphics);
             SetLayer();
+        }
+
+        /// <summary>
+        /// Draws the control onto its parent's surface as well, so that a picture of the parent
+        /// shows it: Mono's DrawToBitmap leaves child controls out.
+        /// </summary>
+        private void PaintOnParent(Graphics graphics)
+        {
+            if (Parent == null || Width == 0 || Height == 0)
+                return;
+            using (Bitmap image = new Bitmap(Width, Height))
+            {
+                DrawToBitmap(image, new Rectangle(0, 0, Width, Height));
+                graphics.DrawImage(image, Location);
+            }
         }
 
         /// <summary>The bring-to-front and send-to-back menu of memos and table panels.</summary>
@@ -74,24 +91,28 @@ namespace UserControls
         public int _parentPointB;
         public event EventHandler StatusUpdated;
         public event EventHandler TableInfoRequested;
-        private Label lblName;
-        private Label lblType;
+        private string type;
 
         public DependencyBox()
         {
-            this.lblName = new Label { Location = new Point(2, 2), Size = new Size(146, 16), Font = new Font("Arial", 8, FontStyle.Bold) };
-            this.lblType = new Label { Location = new Point(2, 19), Size = new Size(146, 16), Font = new Font("Arial", 8) };
-            this.Controls.Add(this.lblName);
-            this.Controls.Add(this.lblType);
             this.Size = new Size(150, 38);
-            this.BorderStyle = BorderStyle.FixedSingle;
             this.BackColor = Color.LightYellow;
             this.ContextMenuStrip = new ContextMenuStrip();
             this.ContextMenuStrip.Items.Add(lw.GetLocalString("Dependencies"), null, (s, e) => OnStatusUpdated());
             this.ContextMenuStrip.Items.Add(lw.GetLocalString("Table Info"), null, (s, e) => OnTableInfoRequested());
-            foreach (Control control in new Control[] { this, lblName, lblType })
+            this.MouseClick += (s, e) => { if (e.Button == MouseButtons.Left) OnStatusUpdated(); };
+        }
+
+        /// <summary>The name and type are drawn here, so the box's own picture holds them.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.DrawRectangle(Pens.Black, 0, 0, Width - 1, Height - 1);
+            using (Font bold = new Font("Arial", 8, FontStyle.Bold))
+            using (Font font = new Font("Arial", 8))
             {
-                control.MouseClick += (s, e) => { if (e.Button == MouseButtons.Left) OnStatusUpdated(); };
+                e.Graphics.DrawString(_name, bold, Brushes.Black, 3, 3);
+                e.Graphics.DrawString(type, font, Brushes.Black, 3, 20);
             }
         }
 
@@ -99,8 +120,8 @@ namespace UserControls
         {
             _name = name;
             _parentName = parentName;
-            lblName.Text = name;
-            lblType.Text = type;
+            this.type = type;
+            Invalidate();
         }
 
         public void ChangeParentColor()

@@ -26,8 +26,8 @@ namespace SQLCompareTool.Tests
             Assert.True(boxes[0]._MainParent);
             Assert.Equal("ORDERS", boxes[0]._name);
             Assert.Equal(new[] { "ADDORDER", "GETCUSTOMERORDERS", "VCUSTOMERORDERS" }, boxes.Skip(1).Select(b => b._name).Distinct().OrderBy(n => n));
-            Assert.Equal("view", boxes.First(b => b._name == "VCUSTOMERORDERS").Controls.OfType<Label>().Last().Text);
-            Assert.Equal("stored procedure", boxes.First(b => b._name == "ADDORDER").Controls.OfType<Label>().Last().Text);
+            Assert.Equal("view", Sample.Field<string>(boxes.First(b => b._name == "VCUSTOMERORDERS"), "type"));
+            Assert.Equal("stored procedure", Sample.Field<string>(boxes.First(b => b._name == "ADDORDER"), "type"));
         }
 
         [Fact]
