@@ -11,4 +11,4 @@ server=$!
 trap 'kill $server 2>/dev/null' EXIT
 for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
 rm -f tests/SQLCompareTool.Tests/bin/Debug/net48/SQLServers.dat
-xvfb-run -a -s "-screen 0 1400x1000x24" bash -c 'matchbox-window-manager -use_titlebar no & dotnet test tests/SQLCompareTool.Tests --no-build -nologo'
+xvfb-run -a -s "-screen 0 1400x1000x24" bash -c 'matchbox-window-manager -use_titlebar no & dotnet test tests/SQLCompareTool.Tests --no-build -nologo --logger "console;verbosity=normal"'

@@ -46,6 +46,24 @@ namespace SQLCompareTool.Tests
         }
 
         [Fact]
+        public void StoredProceduresWindowListsTheProceduresAndShowsTheSelectedOnesText()
+        {
+            MainForm form = Sample.MainForm();
+            Sample.Select(Sample.Server("CompareB", 1));
+            // The window pairs each listed server with each selected one.
+            SQLCompare.Instance.sqlServers.Clear();
+            SQLCompare.Instance.sqlServers.Add(new SQLServers { SQLInstance = Sample.Instance, Database = "CompareB", AuthenticationType = 1, Login = Sample.Login, Password = Sample.Password });
+            ShowStoredProcedures procedures = new ShowStoredProcedures(form);
+            procedures.MdiParent = form;
+            procedures.Show();
+            ListView list = Sample.Field<ListView>(procedures, "lstStoredProcedures");
+            Assert.Equal(new[] { "AddOrder", "GetCustomerOrders", "ListProducts" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n));
+            list.Items.Cast<ListViewItem>().Single(i => i.Text == "ListProducts").Selected = true;
+            Sample.Invoke(procedures, "showProcedureToolStripMenuItem_Click", null, null);
+            Assert.Contains("ORDER BY Price DESC", Sample.Field<RichTextBox>(Sample.Child<CompareTextScreen>(form), "richTextBox1").Text);
+        }
+
+        [Fact]
         public void CurrentLoginsListTheTestsOwnLogin()
         {
             Sample.Select(Sample.Server("CompareA", 1));

@@ -31,6 +31,17 @@ namespace SQLCompareTool.Tests
         }
 
         [Fact]
+        public void ClickingABoxDrawsWhatThatObjectReferences()
+        {
+            DrawDependencies draw = Draw("Orders");
+            MainForm form = (MainForm)draw.MdiParent;
+            DrawDependencies next = new DrawDependencies("GetCustomerOrders", form, 1);
+            var boxes = Sample.Field<System.Collections.Generic.List<DependencyBox>>(next, "newBoxes");
+            // The walk goes on through the view to the tables it reads.
+            Assert.Equal(new[] { "CUSTOMERS", "ORDERS", "VCUSTOMERORDERS" }, boxes.Skip(1).Select(b => b._name).Distinct().OrderBy(n => n));
+        }
+
+        [Fact]
         public void SendToBackAndBringToFrontReorderTheLayers()
         {
             DrawDependencies draw = Draw("Products");
