@@ -5,6 +5,7 @@
 # Source it: `source stubs/krb5-realm.sh PORT`. It exports KRB5_CONFIG, KRB5_KDC_PROFILE,
 # KRB5CCNAME and KRB5_KTNAME, which the stand-in and the program then use.
 port=${1:-1433}
+export PATH="$PATH:/usr/sbin:/sbin"
 dir=/tmp/sqlcompare-krb5
 realm=SQLCOMPARE.TEST
 [ -f "$dir/kdc.pid" ] && kill "$(cat "$dir/kdc.pid")" 2>/dev/null
