@@ -211,7 +211,7 @@ namespace SqlServerStandIn
                         else if (type == 0x10)
                         {
                             packetSize = Math.Clamp(BitConverter.ToInt32(msg, 8), 512, 32767);
-                            TokenWriter tw = Login(msg, session, remote, packetSize);
+                            TokenWriter tw = Login(msg, session, packetSize);
                             Send(s, 0x04, tw.ToArray(), packetSize);
                         }
                         else if (type == 0x01)
@@ -242,7 +242,7 @@ namespace SqlServerStandIn
             finally { engine.EndSession(session); }
         }
 
-        TokenWriter Login(byte[] d, Session session, IPEndPoint remote, int packetSize)
+        TokenWriter Login(byte[] d, Session session, int packetSize)
         {
             TokenWriter tw = new TokenWriter();
             session.HostName = LoginString(d, 36);
