@@ -266,8 +266,8 @@ namespace SqlServerStandIn
 
         List<(ResultSet, long?)> Query(Session session, Database db, string stmt, List<Token> t)
         {
-            if (t.Any(x => x.IsWord && (x.Upper == "SYS" || x.Upper == "INFORMATION_SCHEMA" || x.Upper == "OBJECT_ID"))) Materialize(db);
             string sql = Sql.ToSqlite(stmt, session);
+            Materialize(db, sql);
             if (t[0].Upper == "CREATE" && t.Count > 2 && t[2].Word.StartsWith("#")) session.TempTables.Add(Sql.TempName(t[2].Word, session));
             using SqliteCommand command = new SqliteCommand(sql, db.Connection);
             if (t[0].Upper != "SELECT")
@@ -524,11 +524,12 @@ namespace SqlServerStandIn
             return 0;
         }
 
-        /// <summary>Refills the sys and INFORMATION_SCHEMA tables of a database from current state.</summary>
-        void Materialize(Database db)
+        /// <summary>Refills the sys and INFORMATION_SCHEMA tables a statement names from current state.</summary>
+        void Materialize(Database db, string sql)
         {
             foreach (var view in Views(db))
             {
+                if (sql.IndexOf(view.Key, StringComparison.OrdinalIgnoreCase) < 0) continue;
                 new SqliteCommand("DELETE FROM " + view.Key, db.Connection).ExecuteNonQuery();
                 int count = view.Value.Columns.Split(',').Length;
                 string insert = "INSERT INTO " + view.Key + " VALUES (" + string.Join(", ", Enumerable.Range(0, count).Select(n => "$p" + n)) + ")";
