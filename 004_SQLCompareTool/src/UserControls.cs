@@ -35,12 +35,22 @@ namespace UserControls
             }
         }
 
+        private Control paintedParent;
+
         protected override void OnParentChanged(EventArgs e)
         {
             base.OnParentChanged(e);
+            if (paintedParent != null)
+                paintedParent.Paint -= Parent_Paint;
+            paintedParent = Parent;
             if (Parent != null)
-                Parent.Paint += (s, pe) => PaintOnParent(pe.Graphics);
+                Parent.Paint += Parent_Paint;
             SetLayer();
+        }
+
+        private void Parent_Paint(object sender, PaintEventArgs e)
+        {
+            PaintOnParent(e.Graphics);
         }
 
         /// <summary>
@@ -49,7 +59,7 @@ namespace UserControls
         /// </summary>
         private void PaintOnParent(Graphics graphics)
         {
-            if (Parent == null || Width == 0 || Height == 0)
+            if (Width == 0 || Height == 0)
                 return;
             using (Bitmap image = new Bitmap(Width, Height))
             {
