@@ -8,7 +8,7 @@ port=${1:-1433}
 export PATH="$PATH:/usr/sbin:/sbin"
 dir=/tmp/sqlcompare-krb5
 realm=SQLCOMPARE.TEST
-[ -f "$dir/kdc.pid" ] && kill "$(cat "$dir/kdc.pid")" 2>/dev/null
+if [ -f "$dir/kdc.pid" ]; then kill "$(cat "$dir/kdc.pid")" 2>/dev/null || true; fi
 rm -rf "$dir" && mkdir -p "$dir"
 cat > "$dir/krb5.conf" <<CONF
 [libdefaults]
