@@ -1,6 +1,4 @@
-using System.Data;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using SQLCompareTool;
 
@@ -34,18 +32,7 @@ namespace Action
                     bl.OpenSQLConnection(server.SQLInstance, server.Database, server.Login, server.Password);
                 }
                 this.Text = lw.GetLocalString("SQL Server") + ":" + server.SQLInstance + ", " + lw.GetLocalString("Database") + ":" + server.Database + ", " + lw.GetLocalString("Current logins");
-                DataTable dataTable = bl.GetDatabaseRecords("sp_who").Tables[0];
-                if (lstLogins.Columns.Count == 0)
-                {
-                    foreach (DataColumn column in dataTable.Columns)
-                    {
-                        lstLogins.Columns.Add(lw.GetLocalString(column.ColumnName), 100);
-                    }
-                }
-                foreach (DataRow dataRow in dataTable.Rows)
-                {
-                    lstLogins.Items.Add(new ListViewItem(dataRow.ItemArray.Select(value => value.ToString()).ToArray()));
-                }
+                ShowTables.AddRecords(lstLogins, bl.GetDatabaseRecords("sp_who").Tables[0], 100);
             }
             bl.CloseConnection();
         }

@@ -60,16 +60,28 @@ namespace SQLCompareTool
             }
             this.Text = lw.GetLocalString("SQL Server") + ":" + server.SQLInstance + ", " + lw.GetLocalString("Database") + ":" + server.Database + ", " + lw.GetLocalString(server.Query);
 
-            DataTable dataTable = bl.GetDatabaseRecords(Queries[server.Query]).Tables[0];
-            foreach (DataColumn column in dataTable.Columns)
+            AddRecords(lstResults, bl.GetDatabaseRecords(Queries[server.Query]).Tables[0], 120);
+            bl.CloseConnection();
+        }
+
+        /// <summary>
+        /// Adds a row to the list for each record, and the table's columns as headers when the list
+        /// has none yet.
+        /// </summary>
+        public static void AddRecords(ListView list, DataTable dataTable, int columnWidth)
+        {
+            LocalWords lw = new LocalWords();
+            if (list.Columns.Count == 0)
             {
-                lstResults.Columns.Add(lw.GetLocalString(column.ColumnName), 120);
+                foreach (DataColumn column in dataTable.Columns)
+                {
+                    list.Columns.Add(lw.GetLocalString(column.ColumnName), columnWidth);
+                }
             }
             foreach (DataRow dataRow in dataTable.Rows)
             {
-                lstResults.Items.Add(new ListViewItem(dataRow.ItemArray.Select(value => value.ToString()).ToArray()));
+                list.Items.Add(new ListViewItem(dataRow.ItemArray.Select(value => value.ToString()).ToArray()));
             }
-            bl.CloseConnection();
         }
 
         /// <summary>
