@@ -59,8 +59,9 @@ namespace SQLCompareTool
             int width = Math.Max(10, (ClientSize.Width - left - 20) / count);
             int longest = Math.Max(1, graphCollection._UsageGraph.Select(u => u.total_elapsed_seconds).DefaultIfEmpty(0).Max());
             using (Font font = new Font("Arial", 8))
+            using (Font title = new Font("Arial", 10, FontStyle.Bold))
             {
-                e.Graphics.DrawString(lw.GetLocalString("Elapsed seconds per session"), new Font("Arial", 10, FontStyle.Bold), Brushes.Gray, left, 10);
+                e.Graphics.DrawString(lw.GetLocalString("Elapsed seconds per session"), title, Brushes.Gray, left, 10);
                 e.Graphics.DrawLine(Pens.Black, left, bottom, ClientSize.Width - 20, bottom);
                 e.Graphics.DrawLine(Pens.Black, left, bottom, left, 40);
                 e.Graphics.DrawString(longest.ToString(), font, Brushes.Black, 5, 40);
