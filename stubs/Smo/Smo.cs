@@ -169,11 +169,11 @@ namespace Microsoft.SqlServer.Management.Smo
             foreach (DataRow row in CatalogReader.Read(connectionString, "SELECT t.name AS table_name, i.name, i.is_unique, i.type_desc, i.is_primary_key, c.name AS column_name, ic.is_descending_key FROM sys.indexes i INNER JOIN sys.tables t ON t.object_id = i.object_id INNER JOIN sys.index_columns ic ON ic.object_id = i.object_id AND ic.index_id = i.index_id INNER JOIN sys.columns c ON c.object_id = ic.object_id AND c.column_id = ic.column_id ORDER BY i.name, ic.key_ordinal").Rows)
             {
                 Table table = owner(row);
-                if (table == null || Convert.ToBoolean(row["is_primary_key"])) continue;
+                if (table == null) continue;
                 string key = table.Name + "." + row["name"];
                 if (!indexes.TryGetValue(key, out Index index))
                 {
-                    index = new Index(table, row["name"].ToString(), Convert.ToBoolean(row["is_unique"]), row["type_desc"].ToString());
+                    index = new Index(table, row["name"].ToString(), Convert.ToBoolean(row["is_unique"]), row["type_desc"].ToString(), Convert.ToBoolean(row["is_primary_key"]));
                     indexes[key] = index;
                     table.Indexes.Add(index);
                 }
@@ -248,7 +248,8 @@ namespace Microsoft.SqlServer.Management.Smo
                     script.Add("ALTER TABLE " + this + " CHECK CONSTRAINT [" + fk.Name + "]");
                 }
             }
-            foreach (Index index in Indexes)
+            // A primary key written into CREATE TABLE above is not added again as its index.
+            foreach (Index index in Indexes.Where(i => !(i.PrimaryKey && options.DriPrimaryKey)))
             {
                 bool clustered = index.TypeDescription == "CLUSTERED";
                 if (options.Indexes || (clustered ? options.ClusteredIndexes : options.NonClusteredIndexes))
@@ -281,16 +282,18 @@ namespace Microsoft.SqlServer.Management.Smo
     {
         readonly Table table;
         readonly bool unique;
+        internal readonly bool PrimaryKey;
         internal readonly List<string> Columns = new List<string>();
         internal string TypeDescription { get; }
         public string Name { get; }
 
-        internal Index(Table table, string name, bool unique, string typeDescription)
+        internal Index(Table table, string name, bool unique, string typeDescription, bool primaryKey)
         {
             this.table = table;
             Name = name;
             this.unique = unique;
             TypeDescription = typeDescription;
+            PrimaryKey = primaryKey;
         }
 
         public StringCollection Script() { return Script(new ScriptingOptions()); }
@@ -298,9 +301,12 @@ namespace Microsoft.SqlServer.Management.Smo
         public StringCollection Script(ScriptingOptions options)
         {
             string exists = "EXISTS (SELECT * FROM sys.indexes WHERE object_id = OBJECT_ID(N'" + table.ToString().Replace("'", "''") + "') AND name = N'" + Name.Replace("'", "''") + "')";
+            // A primary key's index is the key itself, added and dropped as a constraint of its table.
+            string create = PrimaryKey ? "ALTER TABLE " + table + " ADD CONSTRAINT [" + Name + "] PRIMARY KEY " + TypeDescription : "CREATE " + (unique ? "UNIQUE " : "") + TypeDescription + " INDEX [" + Name + "] ON " + table;
+            string drop = PrimaryKey ? "ALTER TABLE " + table + " DROP CONSTRAINT [" + Name + "]" : "DROP INDEX [" + Name + "] ON " + table;
             string text = options.ScriptDrops
-                ? (options.IncludeIfNotExists ? "IF " + exists + Environment.NewLine : "") + "DROP INDEX [" + Name + "] ON " + table
-                : (options.IncludeIfNotExists ? "IF NOT " + exists + Environment.NewLine : "") + "CREATE " + (unique ? "UNIQUE " : "") + TypeDescription + " INDEX [" + Name + "] ON " + table + Environment.NewLine + "(" + Environment.NewLine + "\t" + string.Join("," + Environment.NewLine + "\t", Columns) + Environment.NewLine + ")";
+                ? (options.IncludeIfNotExists ? "IF " + exists + Environment.NewLine : "") + drop
+                : (options.IncludeIfNotExists ? "IF NOT " + exists + Environment.NewLine : "") + create + Environment.NewLine + "(" + Environment.NewLine + "\t" + string.Join("," + Environment.NewLine + "\t", Columns) + Environment.NewLine + ")";
             return new StringCollection { text };
         }
     }

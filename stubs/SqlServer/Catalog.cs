@@ -66,6 +66,7 @@ namespace SqlServerStandIn
         public DateTime Created = DateTime.Now;
         public SqliteConnection Connection;
         public List<DbObject> Objects = new List<DbObject>();
+        public List<(string Name, string ClrName, string PermissionSet, DateTime Created)> Assemblies = new List<(string, string, string, DateTime)>();
         int nextId = 1000;
 
         public int NextId() => nextId += 16;

@@ -3,6 +3,7 @@
 // stand-in holds, so every answer comes from its own state.
 using System.Diagnostics;
 using System.Globalization;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Data.Sqlite;
 
@@ -220,6 +221,11 @@ namespace SqlServerStandIn
                     string password = Sql.Literal(t.First(x => x.IsString));
                     if (sqlLogins.ContainsKey(t[2].Word)) throw new SqlError(15025, "The server principal '" + t[2].Word + "' already exists.");
                     sqlLogins[t[2].Word] = (password, DateTime.Now);
+                    return none;
+                case "CREATE" when what == "ASSEMBLY":
+                    int set = t.FindIndex(x => x.Upper == "PERMISSION_SET");
+                    string permissionSet = set < 0 ? "SAFE" : t[set + 2].Upper;
+                    db.Assemblies.Add((t[2].Word, AssemblyName.GetAssemblyName(Sql.Literal(t.First(x => x.IsString))).FullName.ToLowerInvariant(), permissionSet == "EXTERNAL_ACCESS" ? permissionSet : permissionSet + "_ACCESS", DateTime.Now));
                     return none;
                 case "CREATE" when what == "TABLE" && !t[2].Word.StartsWith("#"):
                     CreateTable(db, stmt, t);
@@ -586,7 +592,8 @@ namespace SqlServerStandIn
                         .Select((l, n) => new object[] { l.Item1, 256 + n, l.Item2, l.Item3, l.Item4, "master", false })),
                 ["sys.database_principals"] = ("name nvarchar, principal_id int, type nvarchar, type_desc nvarchar, default_schema_name nvarchar, create_date datetime",
                     () => new[] { "dbo" }.Concat(Logins()).Select((l, n) => new object[] { l, n + 1, n == 0 ? "S" : "U", n == 0 ? "SQL_USER" : "USER", "dbo", db.Created })),
-                ["sys.assemblies"] = ("name nvarchar, principal_id int, assembly_id int, clr_name nvarchar, permission_set_desc nvarchar, create_date datetime", () => Enumerable.Empty<object[]>()),
+                ["sys.assemblies"] = ("name nvarchar, principal_id int, assembly_id int, clr_name nvarchar, permission_set_desc nvarchar, create_date datetime",
+                    () => db.Assemblies.Select((a, n) => new object[] { a.Name, 1, 65536 + n, a.ClrName, a.PermissionSet, a.Created })),
                 ["sys.configurations"] = ("configuration_id int, name nvarchar, value int, minimum int, maximum int, value_in_use int, description nvarchar",
                     () => new[] { new object[] { 505, "network packet size (B)", PacketSize, 512, 32767, PacketSize, "Network packet size" },
                                   new object[] { 103, "user connections", 0, 0, 32767, sessions.Count, "Number of user connections allowed" } }),
@@ -604,7 +611,8 @@ namespace SqlServerStandIn
                 ["sys.dm_os_sys_memory"] = ("total_physical_memory_kb bigint, available_physical_memory_kb bigint, total_page_file_kb bigint, available_page_file_kb bigint, system_memory_state_desc nvarchar",
                     () => new[] { new object[] { MemInfo("MemTotal"), MemInfo("MemAvailable"), MemInfo("SwapTotal"), MemInfo("SwapFree"),
                         MemInfo("MemAvailable") * 4 < MemInfo("MemTotal") ? "Available physical memory is low" : "Available physical memory is high" } }),
-                ["sys.dm_tran_locks"] = ("resource_type nvarchar, resource_database_id int, request_mode nvarchar, request_type nvarchar, request_status nvarchar, request_session_id int", () => Enumerable.Empty<object[]>()),
+                ["sys.dm_tran_locks"] = ("resource_type nvarchar, resource_database_id int, request_mode nvarchar, request_type nvarchar, request_status nvarchar, request_session_id int",
+                    () => sessions.Select(s => new object[] { "DATABASE", databases[s.Database].Id, "S", "LOCK", "GRANT", s.Spid })),
                 ["INFORMATION_SCHEMA.TABLES"] = ("TABLE_CATALOG nvarchar, TABLE_SCHEMA nvarchar, TABLE_NAME nvarchar, TABLE_TYPE nvarchar",
                     () => db.Objects.Where(o => o.Type != "P").Select(o => new object[] { db.Name, "dbo", o.Name, o.Type == "U" ? "BASE TABLE" : "VIEW" })),
                 ["INFORMATION_SCHEMA.COLUMNS"] = ("TABLE_CATALOG nvarchar, TABLE_SCHEMA nvarchar, TABLE_NAME nvarchar, COLUMN_NAME nvarchar, ORDINAL_POSITION int, COLUMN_DEFAULT nvarchar, IS_NULLABLE nvarchar, DATA_TYPE nvarchar, CHARACTER_MAXIMUM_LENGTH int, NUMERIC_PRECISION int, NUMERIC_SCALE int, COLLATION_NAME nvarchar",

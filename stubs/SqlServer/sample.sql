@@ -1,6 +1,8 @@
 -- Sample data for the SQL Server stand-in: a SQL login and two databases that differ in a few
 -- tables, columns, procedures, views and references, so every compare mode and the dependency
--- diagram have something to show. CompareB is made a second later, so its dates differ.
+-- diagram have something to show. CompareB is made a second later, so its dates differ. CompareA
+-- also holds an assembly read from the build's Model.dll, a path from the repository's root, where
+-- tests/run.sh and stubs/start.sh start the stand-in.
 CREATE LOGIN compare_user WITH PASSWORD = 'Compare#2026'
 GO
 CREATE DATABASE CompareA ON (NAME = CompareData) LOG ON (NAME = CompareA_log)
@@ -69,6 +71,8 @@ GO
 CREATE PROCEDURE dbo.PurgeAudit
 AS
 DELETE FROM dbo.AuditLog
+GO
+CREATE ASSEMBLY Model FROM '003_Model/bin/Debug/net48/Model.dll' WITH PERMISSION_SET = SAFE
 GO
 WAITFOR DELAY '00:00:01'
 GO
