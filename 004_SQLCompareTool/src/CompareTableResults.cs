@@ -531,6 +531,7 @@ namespace SQLCompareTool
                                             if (tc.identical == 1)
                                             {
                                                 newNode1.ForeColor = System.Drawing.Color.Red;
+                                                newNode1.Checked = true;
                                                 newNodex.Nodes.Add("No Match", "No Match", 4, 4);
                                                 newNodex.ForeColor = System.Drawing.Color.Red;
 

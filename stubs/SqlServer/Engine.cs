@@ -503,7 +503,7 @@ namespace SqlServerStandIn
                 case "sp_columns":
                     IEnumerable<object[]> columns = o == null || o.Type == "P" ? Enumerable.Empty<object[]>() : o.Columns.Select((c, n) => new object[] {
                         db.Name, "dbo", o.Name, c.Name, c.OdbcType, c.Type + (c.IdentitySeed != null ? " identity" : ""), c.HasLength ? c.Length : c.NumericPrecision ?? c.MaxLength,
-                        c.MaxLength, c.NumericScale, c.NumericPrecision != null ? 10 : (int?)null, c.Nullable ? 1 : 0, null, c.Default, n + 1, c.Nullable ? "YES" : "NO" });
+                        c.Type is "decimal" or "numeric" ? c.NumericPrecision + 2 : c.MaxLength, c.NumericScale, c.NumericPrecision != null ? 10 : (int?)null, c.Nullable ? 1 : 0, null, c.Default, n + 1, c.Nullable ? "YES" : "NO" });
                     sets.Add((ResultSet.Of("TABLE_QUALIFIER nvarchar, TABLE_OWNER nvarchar, TABLE_NAME nvarchar, COLUMN_NAME nvarchar, DATA_TYPE int, TYPE_NAME nvarchar, PRECISION int, LENGTH int, SCALE int, RADIX int, NULLABLE int, REMARKS nvarchar, COLUMN_DEF nvarchar, ORDINAL_POSITION int, IS_NULLABLE nvarchar", columns), null));
                     return sets;
                 case "sp_who":

@@ -74,18 +74,19 @@ namespace SQLCompareTool.Tests
             Assert.Contains("ALTER TABLE Customers ALTER COLUMN Name nvarchar (200) NOT NULL", script);
             Assert.Contains("ALTER TABLE Products ALTER COLUMN Price decimal (9) NULL", script);
             Assert.Contains("CREATE TABLE [dbo].[AuditLog](", script);
+            Assert.Contains("ALTER TABLE [dbo].[AuditLog] ADD CONSTRAINT [PK__AuditLog__AuditId] PRIMARY KEY CLUSTERED", script);
             Assert.DoesNotContain("CREATE TABLE [dbo].[Orders]", script);
         }
 
         [Fact]
-        public void DeployOnlyColumnChangesAltersTheCheckedTablesFromSpColumns()
+        public void DeployOnlyColumnChangesAndGenerateReportAlterTheDifferingTablesFromSpColumns()
         {
             CompareTableResults results = Compare("Table");
-            Node(results, "treeView1", "Customers").Checked = true;
-            Node(results, "treeView1", "Orders").Checked = true;
             Sample.Field<Button>(results, "btnDeployColumnChangesLeft").PerformClick();
             string script = Sample.ScriptText((MainForm)results.MdiParent);
-            Assert.Equal("ALTER TABLE Customers ALTER COLUMN Name nvarchar (200)", script.Trim());
+            Assert.Equal(new[] { "ALTER TABLE Customers ALTER COLUMN Name nvarchar (200)", "ALTER TABLE Products ALTER COLUMN Price decimal (12)" }, script.Trim().Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None));
+            Sample.Field<ToolStripButton>(results, "toolStripButton4").PerformClick();
+            Assert.Equal(script, Sample.ScriptText((MainForm)results.MdiParent));
         }
 
         [Fact]
