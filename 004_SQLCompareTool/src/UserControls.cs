@@ -48,9 +48,16 @@ namespace UserControls
             SetLayer();
         }
 
+        /// <summary>
+        /// The parent's first layered control paints them all in the order of the parent's
+        /// Controls, each over the ones before it, as DrawToBitmap stacks child controls: the
+        /// export's FixFrontToBackExport orders them for that.
+        /// </summary>
         private void Parent_Paint(object sender, PaintEventArgs e)
         {
-            PaintOnParent(e.Graphics);
+            List<DependencyLayer> layered = paintedParent.Controls.OfType<DependencyLayer>().ToList();
+            if (layered[0] == this)
+                layered.ForEach(control => control.PaintOnParent(e.Graphics));
         }
 
         /// <summary>
@@ -165,8 +172,16 @@ namespace UserControls
             this.Size = new Size(160, 90);
             this.Location = new Point(40, 120);
             this.BorderStyle = BorderStyle.FixedSingle;
+            this.BackColor = this.txtNote.BackColor;
             this.ContextMenuStrip = LayerMenu();
             this.txtNote.ContextMenuStrip = this.ContextMenuStrip;
+        }
+
+        /// <summary>The text is drawn here as well, so the memo's own picture holds it.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.DrawString(txtNote.Text, txtNote.Font, Brushes.Black, ClientRectangle);
         }
     }
 
@@ -186,6 +201,29 @@ namespace UserControls
             this.BorderStyle = BorderStyle.FixedSingle;
             this.ContextMenuStrip = LayerMenu();
             this.lstColumns.ContextMenuStrip = this.ContextMenuStrip;
+        }
+
+        /// <summary>
+        /// The name, the column titles and the rows are drawn here as well, so the panel's own
+        /// picture holds them.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.FillRectangle(Brushes.LightSteelBlue, lblName.Bounds);
+            e.Graphics.DrawString(lblName.Text, lblName.Font, Brushes.Black, lblName.Location);
+            e.Graphics.FillRectangle(Brushes.White, lstColumns.Bounds);
+            List<string[]> rows = lstColumns.Items.Cast<ListViewItem>().Select(item => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(sub => sub.Text).ToArray()).ToList();
+            rows.Insert(0, lstColumns.Columns.Cast<ColumnHeader>().Select(column => column.Text).ToArray());
+            for (int r = 0; r < rows.Count; r++)
+            {
+                int x = lstColumns.Left;
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    e.Graphics.DrawString(rows[r][c], Font, Brushes.Black, new RectangleF(x + 2, lstColumns.Top + 2 + r * 17, lstColumns.Columns[c].Width - 4, Font.Height));
+                    x += lstColumns.Columns[c].Width;
+                }
+            }
         }
 
         public void SetTableInfo(DataTable table, string name)

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using UserControls;
@@ -64,6 +65,27 @@ namespace SQLCompareTool.Tests
             draw.Handler_LayersUpdated(notes[1], EventArgs.Empty);
             Assert.Equal(new[] { 2, 3 }, notes.Select(n => n._layerCurrent));
             Assert.Equal(0, picture.Controls.GetChildIndex(notes[1]));
+        }
+
+        [Fact]
+        public void ExportedPictureHoldsTheMemoTextAndTheTablePanelRows()
+        {
+            DrawDependencies draw = Draw("Orders");
+            Sample.Invoke(draw, "Handler_TableInfoRequested", Sample.Field<System.Collections.Generic.List<DependencyBox>>(draw, "newBoxes")[0], EventArgs.Empty);
+            Sample.Field<ToolStripButton>(draw, "toolStripAddMemo").PerformClick();
+            DependencyNote note = Sample.Field<System.Collections.Generic.List<DependencyNote>>(draw, "newNotes").Single();
+            note.Controls.OfType<TextBox>().Single().Text = "Check the totals";
+            DependencyTableInfo info = Sample.Field<System.Collections.Generic.List<DependencyTableInfo>>(draw, "newTables").Single();
+            // The picture as toolStripExport_Click takes it, without its save dialog.
+            PictureBox picture = Sample.Field<PictureBox>(draw, "pictureBox1");
+            Bitmap bmp = new Bitmap(picture.Width, picture.Height);
+            Sample.Invoke(draw, "FixFrontToBackExport", 0);
+            picture.DrawToBitmap(bmp, new Rectangle(1, 1, picture.Width, picture.Height));
+            Sample.Invoke(draw, "FixFrontToBackExport", 1);
+            Func<Rectangle, int> dark = r => Enumerable.Range(r.Left, r.Width).Sum(x => Enumerable.Range(r.Top, r.Height).Count(y => bmp.GetPixel(x, y).GetBrightness() < 0.3f));
+            Assert.True(dark(Rectangle.Inflate(note.Bounds, -3, -3)) > 20);
+            ListView list = info.Controls.OfType<ListView>().Single();
+            Assert.True(dark(new Rectangle(info.Left + list.Left + 3, info.Top + list.Top + 20, list.Width - 6, 60)) > 100);
         }
 
         [Fact]
