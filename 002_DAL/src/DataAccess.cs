@@ -24,6 +24,8 @@ namespace DAL
         {
             try
             {
+                // Any earlier connection is closed first, as in the overload with a login.
+                CloseConnection();
                 // Instance, database, user name and password are joined into the connection string
                 // as given, so a value containing ';' or '=' changes the other settings.
                 connectionString = "Data Source=" + InstanceName + ";Integrated Security=True;";
@@ -61,7 +63,8 @@ namespace DAL
         {
             // This overload and the next keep an already open connection and ignore the new
             // instance and database; CloseConnection must be called first to connect elsewhere.
-            if (conn == null)
+            // A connection whose Open failed is not open, so it is replaced.
+            if (conn == null || conn.State != ConnectionState.Open)
             {
                 connectionString = "Data Source=" + InstanceName + ";Integrated Security=True;Initial Catalog=" + InitialCatalog + ";";
                 conn = new SqlConnection(connectionString);
@@ -78,7 +81,7 @@ namespace DAL
         /// <param name="Password">SQL password</param>
         public  void OpenSQLConnection(string InstanceName, string InitialCatalog, string Username, string Password)
         {
-            if (conn == null)
+            if (conn == null || conn.State != ConnectionState.Open)
             {
                 connectionString = "Data Source=" + InstanceName + ";Integrated Security=False;Initial Catalog=" + InitialCatalog + ";uid=" + Username + ";pwd=" + Password + ";";
                 conn = new SqlConnection(connectionString);
@@ -150,9 +153,8 @@ namespace DAL
                 }
             }
             catch (Exception e) {
-                // Any failure returns the empty or partly filled DataSet, so the caller cannot
-                // tell an error from a query with no rows.
-                return dataset;
+                // A failure reaches the caller, so it is not taken for a query with no rows.
+                throw;
             }
         }
 
@@ -248,16 +250,6 @@ namespace DAL
                             StringCollection vs = sqd.Script(objScriptOptions);
 
                             foreach (string s7 in vs)
-                            {
-                                strsql.AppendLine(s7);
-                            }
-
-                            // Each index is scripted twice, once with the selected options and
-                            // once with default options, so both scripts are appended one after
-                            // the other.
-                            StringCollection svq = sqd.Script();
-
-                            foreach (string s7 in svq)
                             {
                                 strsql.AppendLine(s7);
                             }

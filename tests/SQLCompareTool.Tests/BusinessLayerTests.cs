@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Microsoft.SqlServer.Management.Smo;
 using Xunit;
 
@@ -16,6 +18,8 @@ namespace SQLCompareTool.Tests
             Assert.True(bl.OpenSQLConnection(Sample.Instance, Sample.Login, Sample.Password));
             Assert.False(bl.OpenSQLConnection(Sample.Instance, Sample.Login, "wrong"));
             bl.CloseConnection();
+            // A failed open leaves no connection behind that keeps the next one from opening.
+            Assert.Throws<SqlException>(() => bl.OpenSQLConnection(Sample.Instance, "NoSuchDatabase"));
             bl.OpenSQLConnection(Sample.Instance, "CompareA");
             Assert.Equal("CompareA", bl.GetDatabaseRecords("select DB_NAME() as name").Tables[0].Rows[0][0]);
             bl.CloseConnection();
@@ -24,7 +28,7 @@ namespace SQLCompareTool.Tests
         }
 
         [Fact]
-        public void GetDatabaseRecordsAnswersFromTheSampleAndHidesErrorsAsAnEmptyDataSet()
+        public void GetDatabaseRecordsAnswersFromTheSampleAndPassesErrorsOn()
         {
             BusinessLayer.BusinessLayer bl = new BusinessLayer.BusinessLayer();
             bl.OpenSQLConnection(Sample.Instance, "CompareA", Sample.Login, Sample.Password);
@@ -34,7 +38,7 @@ namespace SQLCompareTool.Tests
             DataSet help = bl.GetDatabaseRecords("sp_help 'Orders'");
             Assert.Equal("user table", help.Tables[0].Rows[0]["Type"]);
             Assert.Equal(new[] { "OrderId", "CustomerId", "OrderDate", "Total" }, help.Tables[1].Rows.Cast<DataRow>().Select(r => r["Column_name"].ToString()));
-            Assert.Equal(0, bl.GetDatabaseRecords("select * from NoSuchTable").Tables.Count);
+            Assert.Throws<SqlException>(() => bl.GetDatabaseRecords("select * from NoSuchTable"));
         }
 
         [Fact]
@@ -59,6 +63,11 @@ namespace SQLCompareTool.Tests
             Assert.Contains("FOREIGN KEY([CustomerId])" + System.Environment.NewLine + "REFERENCES [dbo].[Customers] ([CustomerId])", script);
             Assert.Contains("CREATE NONCLUSTERED INDEX [IX_Orders_CustomerId] ON [dbo].[Orders]", script);
             Assert.DoesNotContain("Customers](", script);
+
+            // Without the Indexes option the table script leaves the index out, and it is written once.
+            options = new Model.Model.OptionsSelected();
+            script = new BusinessLayer.BusinessLayer().GenerateScript(server, "CompareA", new List<string> { "Orders" }, options).ToString();
+            Assert.Single(Regex.Matches(script, "CREATE NONCLUSTERED INDEX"));
 
             options = new Model.Model.OptionsSelected { chkScriptDrops = true, chkScriptIfExists = true, chkIdentities = true };
             script = new BusinessLayer.BusinessLayer().GenerateScript(server, "CompareA", new List<string> { "Orders" }, options).ToString();
