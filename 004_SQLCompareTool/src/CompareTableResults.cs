@@ -6,6 +6,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Runtime.InteropServices;
@@ -87,6 +88,33 @@ namespace SQLCompareTool
         private static string QuoteSqlLiteral(string value)
         {
             return "'" + (value ?? "").Replace("'", "''") + "'";
+        }
+
+        /// <summary>
+        /// Writes a column's type as ALTER COLUMN takes it. Only the character and binary types
+        /// take a length, in characters where sp_help and sp_columns give bytes (two for each
+        /// nchar or nvarchar character, -1 for max); decimal and numeric take precision and
+        /// scale; every other type takes none. Example: nvarchar of length 200 gives
+        /// "nvarchar (100)", decimal of precision 10 and scale 2 gives "decimal (10, 2)".
+        /// </summary>
+        private static string ColumnTypeText(string type, string length, string prec, string scale)
+        {
+            switch (type)
+            {
+                case "char":
+                case "varchar":
+                case "binary":
+                case "varbinary":
+                    return type + " (" + (length == "-1" ? "max" : length) + ")";
+                case "nchar":
+                case "nvarchar":
+                    return type + " (" + (length == "-1" ? "max" : (Convert.ToInt32(length) / 2).ToString()) + ")";
+                case "decimal":
+                case "numeric":
+                    return type + " (" + prec.Trim() + ", " + scale.Trim() + ")";
+                default:
+                    return type;
+            }
         }
 
         /// <summary>
@@ -458,8 +486,8 @@ namespace SQLCompareTool
             tableB = "";
             iParent = 0;
 
-            this.newReport._database1Name = sqlCompare.userSQLServers[0].Database.ToString() + " " + sqlCompare.userSQLServers[0].Database.ToString();
-            this.newReport._database2Name = sqlCompare.userSQLServers[1].Database.ToString() + " " + sqlCompare.userSQLServers[1].Database.ToString();
+            this.newReport._database1Name = sqlCompare.userSQLServers[0].SQLInstance.ToString() + " " + sqlCompare.userSQLServers[0].Database.ToString();
+            this.newReport._database2Name = sqlCompare.userSQLServers[1].SQLInstance.ToString() + " " + sqlCompare.userSQLServers[1].Database.ToString();
 
 
             foreach (TableInfo ti in tableInfo)
@@ -548,10 +576,11 @@ namespace SQLCompareTool
                                                 // using the first database's definition. Example:
                                                 // table Orders, column Name, type varchar, length
                                                 // 50, nullable "no" gives "ALTER TABLE Orders ALTER
-                                                // COLUMN Name varchar (50) NOT NULL ". A datetime
-                                                // column is written without a length.
+                                                // COLUMN Name varchar (50) NOT NULL ". Types that
+                                                // take no length, such as datetime and int, are
+                                                // written without one (see ColumnTypeText).
                                                 if (tc.type.ToString() != "datetime")
-                                                    this.sbTable.AppendLine("ALTER TABLE " + ti.tableName + " ALTER COLUMN " + tc.columnName + " " + tc.type.ToString() + " (" + tc.length + ")" + strNullable);
+                                                    this.sbTable.AppendLine("ALTER TABLE " + ti.tableName + " ALTER COLUMN " + tc.columnName + " " + ColumnTypeText(tc.type.ToString(), tc.length, tc.prec, tc.scale) + strNullable);
                                                 else
                                                     this.sbTable.AppendLine("ALTER TABLE " + ti.tableName + " ALTER COLUMN " + tc.columnName + " " + tc.type.ToString() + strNullable);
 
@@ -947,7 +976,8 @@ namespace SQLCompareTool
                 // second check acts. Later table expands pass this first check.
                 if (this.treeView2.Nodes[0].IsExpanded)
                 {
-                    this.treeView2.Nodes[0].Nodes[e.Node.Index].Expand();
+                    // A column node is found under the table at its parent's index.
+                    (e.Node.Level == 2 ? this.treeView2.Nodes[0].Nodes[e.Node.Parent.Index] : this.treeView2.Nodes[0]).Nodes[e.Node.Index].Expand();
                 }
                 if (this.treeView1.Nodes[0].IsExpanded)
                 {
@@ -1032,13 +1062,15 @@ namespace SQLCompareTool
                 if (onloadServer.Query != "Table")
                 {
                     if (this.sbTable.Length != 0)
-                        sbTable.Remove(0, sbTable.Length - 1);
+                        sbTable.Remove(0, sbTable.Length);
                 }
                 DataSet sResults = new DataSet();
                 DataTable sTable = new DataTable();
                 foreach (TableComparisons tblItems in tableResults)
                 {
-                    if (tblItems.identical != 2)
+                    // An object only in the second database has the "Missing In:" text in place
+                    // of its first-side name, so there is nothing to read from the first database.
+                    if (tblItems.identical != 2 && !tblItems.tableA.StartsWith("Missing In: "))
                     {
                         sResults = bl.GetDatabaseRecords("Exec Sp_Helptext " + QuoteSqlLiteral(tblItems.tableA));
                         sTable = sResults.Tables[0];
@@ -1046,9 +1078,9 @@ namespace SQLCompareTool
                         {
                             if (tblItems.identical == 1)
                             {
-                                // Uppercasing first lets CREATE PROCEDURE match in any casing, so
-                                // the whole emitted text is upper case.
-                                this.sbTable.AppendLine(row["Text"].ToString().ToUpper().Replace("CREATE PROCEDURE", "ALTER PROCEDURE"));
+                                // CREATE PROCEDURE or CREATE VIEW is matched in any casing and
+                                // the rest of the text keeps its own.
+                                this.sbTable.AppendLine(Regex.Replace(row["Text"].ToString(), @"\bCREATE(\s+)(PROCEDURE|VIEW)\b", "ALTER$1$2", RegexOptions.IgnoreCase));
                             }
                             else if (tblItems.identical == 3)
                             {
@@ -1074,7 +1106,7 @@ namespace SQLCompareTool
             foreach (TableInfo tableItems in tableInfo)
             {
                 strTableNameA = tableItems.tableName;
-                if (tableItems.identical == 3)
+                if (tableItems.identical == 3 && tableItems.compareTable)
                 {
                     if (strTableNameA != strTableNameB)
                     {
@@ -1138,7 +1170,9 @@ namespace SQLCompareTool
                             Model.Model.DatabaseColumns dbc = new Model.Model.DatabaseColumns();
                             dbc.TableName = dr["Table_Name"].ToString();
                             dbc.ColumnName = dr["Column_Name"].ToString();
-                            dbc.ColumnType = dr["Type_Name"].ToString();
+                            // The type is kept as ALTER COLUMN writes it, with its length or its
+                            // precision and scale where it takes them.
+                            dbc.ColumnType = ColumnTypeText(dr["Type_Name"].ToString(), dr["Length"].ToString(), dr["Precision"].ToString(), dr["Scale"].ToString());
                             // Convert.ToInt32 throws FormatException if Length is not an integer
                             // string, and nothing here catches it.
                             dbc.ColumnLength = Convert.ToInt32(dr["Length"].ToString());
@@ -1188,7 +1222,7 @@ namespace SQLCompareTool
                         dbCols0.ColumnLength != dbCols1.ColumnLength)
                         {
                             if (dbCols0.ColumnType.ToString() != "datetime")
-                                sbTables.AppendLine("ALTER TABLE " + dbCols0.TableName + " ALTER COLUMN " + dbCols0.ColumnName + " " + dbCols0.ColumnType.ToString() + " (" + dbCols0.ColumnLength + ")");
+                                sbTables.AppendLine("ALTER TABLE " + dbCols0.TableName + " ALTER COLUMN " + dbCols0.ColumnName + " " + dbCols0.ColumnType.ToString());
                             else
                                 sbTables.AppendLine("ALTER TABLE " + dbCols0.TableName + " ALTER COLUMN " + dbCols0.ColumnName + " " + dbCols0.ColumnType.ToString());
                         }

@@ -153,8 +153,8 @@ namespace SQLCompareTool
                 newProg.SetMainText(sProcedure);
                 try
                 {
-                    // A server with no instance or no database is skipped. It still advances both
-                    // counters, so it uses up the left-box slot if it comes first.
+                    // A server with no instance or no database is skipped without using up a box, so
+                    // the next server still fills the left box if it comes first.
                     if (sqlCompare.userSQLServers[currentServer].SQLInstance != "" && sqlCompare.userSQLServers[currentServer].Database != "")
                     {
                         // Closing first means each server gets its own connection rather than
@@ -203,16 +203,20 @@ namespace SQLCompareTool
                         {
                             richTextBox2.Text = strVarData.ToString();
                         }
-
+                        iCount += 1;
                     }
                     currentServer += 1;
-                    iCount += 1;
                 }
                 catch (Exception)
                 {
+                    // A server that fails keeps its box empty, and the next pass reads the next
+                    // server.
                     newProg.StopTimer();
+                    currentServer += 1;
+                    iCount += 1;
                 }
             }
+            bl.CloseConnection();
             newProg.StopTimer();
         }
 

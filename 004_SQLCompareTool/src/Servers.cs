@@ -102,13 +102,16 @@ namespace SQLCompareTool
                             sqlCompare.userSQLServers.Add(userSQLServer); //add user selected server to  list
                         }
                     }
-                    // One CompareOptions view opens for each selected row, right after that row's
-                    // matches are added.
-                    CompareOptions frmCompOptions = new CompareOptions(mainForm); //open the view
-                    frmCompOptions.MdiParent = mainForm;
-                    frmCompOptions.Show();
                 }
 
+            }
+            // One CompareOptions view opens once every selected row's matches are added, and
+            // none when no row is selected.
+            if (lstServers.SelectedItems.Count > 0)
+            {
+                CompareOptions frmCompOptions = new CompareOptions(mainForm); //open the view
+                frmCompOptions.MdiParent = mainForm;
+                frmCompOptions.Show();
             }
         }
         /// <summary>

@@ -39,7 +39,7 @@ namespace SQLCompareTool.Tests
             Assert.Contains("Match:false", Node(results, "treeView1", "ListProducts").Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Contains("Match: true", Node(results, "treeView1", "AddOrder").Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(Color.Purple, Node(results, "treeView1", "PurgeAudit").ForeColor);
-            Assert.NotNull(Node(results, "treeView2", "Missing In: CompareB"));
+            Assert.Contains("Missing In: CompareB", Sample.Field<TreeView>(results, "treeView2").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
         }
 
         [Fact]
@@ -71,8 +71,8 @@ namespace SQLCompareTool.Tests
             Sample.Field<CheckBox>(options, "chkIndexes").Checked = true;
             Sample.Field<Button>(options, "btnScriptNow").PerformClick();
             string script = Sample.ScriptText(form);
-            Assert.Contains("ALTER TABLE Customers ALTER COLUMN Name nvarchar (200) NOT NULL", script);
-            Assert.Contains("ALTER TABLE Products ALTER COLUMN Price decimal (9) NULL", script);
+            Assert.Contains("ALTER TABLE Customers ALTER COLUMN Name nvarchar (100) NOT NULL", script);
+            Assert.Contains("ALTER TABLE Products ALTER COLUMN Price decimal (10, 2) NULL", script);
             Assert.Contains("CREATE TABLE [dbo].[AuditLog](", script);
             Assert.Contains("ALTER TABLE [dbo].[AuditLog] ADD CONSTRAINT [PK__AuditLog__AuditId] PRIMARY KEY CLUSTERED", script);
             Assert.DoesNotContain("CREATE TABLE [dbo].[Orders]", script);
@@ -84,7 +84,7 @@ namespace SQLCompareTool.Tests
             CompareTableResults results = Compare("Table");
             Sample.Field<Button>(results, "btnDeployColumnChangesLeft").PerformClick();
             string script = Sample.ScriptText((MainForm)results.MdiParent);
-            Assert.Equal(new[] { "ALTER TABLE Customers ALTER COLUMN Name nvarchar (200)", "ALTER TABLE Products ALTER COLUMN Price decimal (12)" }, script.Trim().Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None));
+            Assert.Equal(new[] { "ALTER TABLE Customers ALTER COLUMN Name nvarchar (100)", "ALTER TABLE Products ALTER COLUMN Price decimal (10, 2)" }, script.Trim().Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None));
             Sample.Field<ToolStripButton>(results, "toolStripButton4").PerformClick();
             Assert.Equal(script, Sample.ScriptText((MainForm)results.MdiParent));
         }
@@ -95,9 +95,20 @@ namespace SQLCompareTool.Tests
             CompareTableResults results = Compare("StoredProcedure");
             Sample.Field<ToolStripButton>(results, "toolStripButton4").PerformClick();
             string script = Sample.ScriptText((MainForm)results.MdiParent);
-            Assert.Contains("ALTER PROCEDURE DBO.LISTPRODUCTS", script);
+            Assert.Contains("ALTER PROCEDURE dbo.ListProducts", script);
+            Assert.Contains("ORDER BY Name", script);
             Assert.Contains("CREATE PROCEDURE dbo.PurgeAudit", script);
             Assert.DoesNotContain("AddOrder", script);
+
+            // With the servers the other way round, the procedures only the second one has are
+            // not looked up on the first.
+            MainForm form = Sample.MainForm();
+            Sample.Select(Sample.Server("CompareB", 1), Sample.Server("CompareA"));
+            results = new CompareOptions(form).Compare("StoredProcedure");
+            Sample.Field<ToolStripButton>(results, "toolStripButton4").PerformClick();
+            script = Sample.ScriptText(form);
+            Assert.Contains("ALTER PROCEDURE dbo.ListProducts", script);
+            Assert.DoesNotContain("PurgeAudit", script);
         }
 
         [Fact]
@@ -114,6 +125,13 @@ namespace SQLCompareTool.Tests
             Assert.Equal(Color.Red, left.SelectionColor);
             left.Select(left.GetFirstCharIndexFromLine(0), 5);
             Assert.Equal(Color.Black, left.SelectionColor);
+
+            // A server with no database takes no box, and one that cannot be opened keeps its own
+            // box empty while the servers after it are still read.
+            Sample.Select(Sample.Server(""), Sample.Server("CompareA"), Sample.Server("NoSuchDatabase"), Sample.Server("CompareB", 1));
+            screen = new CompareTextScreen(form, "ListProducts");
+            Assert.Contains("ORDER BY Name", Sample.Field<RichTextBox>(screen, "richTextBox1").Text);
+            Assert.Contains("ORDER BY Price DESC", Sample.Field<RichTextBox>(screen, "richTextBox2").Text);
         }
     }
 }

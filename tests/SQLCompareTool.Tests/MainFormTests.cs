@@ -51,6 +51,9 @@ namespace SQLCompareTool.Tests
             Assert.Equal(new[] { false, true, true, true }, new[] { 1, 4, 5, 6 }.Select(i => strip.Items[i].Enabled));
             list.Items[1].Selected = true;
             Assert.Equal(new[] { true, false, false, false }, new[] { 1, 4, 5, 6 }.Select(i => strip.Items[i].Enabled));
+            form.servers.CompareServerClick(null, null);
+            Assert.Single(form.MdiChildren.OfType<CompareOptions>());
+            Assert.Equal(2, SQLCompare.Instance.userSQLServers.Count);
             list.Items[0].Selected = false;
             list.Items[1].Selected = false;
             Assert.Equal(new[] { false, true, true, true }, new[] { 1, 4, 5, 6 }.Select(i => strip.Items[i].Enabled));
