@@ -194,8 +194,9 @@ namespace SQLCompareTool
                     lDrawDependencyDetailChild = new List<DrawDependencyDetail>();
                     #region get_references to objects using select on dm_sql_referencing_entities
                     // Entries with an empty instance or database are passed over. Otherwise the
-                    // connection is closed and reopened for the entry at currentServer before
-                    // querying.
+                    // connection is closed and reopened for this entry before querying, and
+                    // currentServer names it, so DrawTables reads the boxes found here from it.
+                    currentServer = sqlCompare.userSQLServers.IndexOf(user);
                     if ((sqlCompare.userSQLServers[currentServer].SQLInstance != "") && (sqlCompare.userSQLServers[currentServer].Database != ""))
                     {
                         bl.CloseConnection();
@@ -234,7 +235,8 @@ namespace SQLCompareTool
                             sb.Append(" order by name");
                         }
                         // Any exception in this block is caught and dropped, so a failing query
-                        // only stops the expansion of this object on this server.
+                        // only stops the expansion of this object on this server. The boxes found
+                        // before it become the parents, so the caller's loop goes on with them.
                         try
                         {
                             ds = bl.GetDatabaseRecords(sb.ToString());
@@ -274,7 +276,7 @@ namespace SQLCompareTool
                                 if (dd.objectName.ToUpper() != oRow[0].ToString().ToUpper())
                                 {
                                     newDependency = new DrawDependencyDetail();
-                                    FoundDepencies newFound = newfoundList.Find(delegate(FoundDepencies c) { return c.child == dd.parentName && c.parent == oRow[0].ToString(); });
+                                    FoundDepencies newFound = newfoundList.Find(delegate(FoundDepencies c) { return c.child == dd.objectName.ToUpper() && c.parent == oRow[0].ToString().ToUpper(); });
                                     if (newFound == null)
                                     {
                                         UserControls.DependencyBox newLabel = new UserControls.DependencyBox();
@@ -330,6 +332,7 @@ namespace SQLCompareTool
                         }
                         catch (Exception)
                         {
+                            ParentDependencies = ChildDependencies;
                         }
                     }
                     #endregion
@@ -833,7 +836,7 @@ namespace SQLCompareTool
                                     {
                                         //bottom left
                                         tempLabel2.Left = tempLabel2.Left - 10;
-                                        tempLabel2.Top = tempLabel2.Top - 10;
+                                        tempLabel2.Top = tempLabel2.Top + 10;
                                     }
                                     else
                                     {
@@ -888,7 +891,7 @@ namespace SQLCompareTool
                                     {
                                         //bottom left
                                         tempLabel2.Left = tempLabel2.Left + 10;
-                                        tempLabel2.Top = tempLabel2.Top + 10;
+                                        tempLabel2.Top = tempLabel2.Top - 10;
                                     }
                                     else
                                     {
@@ -941,7 +944,9 @@ namespace SQLCompareTool
                         currentleft = currentleft - initialLeftValue;
                         tempLabel.Top = currentTop;
                         tempLabel.Left = currentleft;
-                        currentRow = 1;
+                        // This box takes the new row's first place, so the next one goes beside it.
+                        currentleft = initialLeftValue + initialLeftValue;
+                        currentRow = 2;
                     }
                 }
                 // This is set on every pass, so the final height fits the last row: its top, plus
@@ -968,9 +973,10 @@ namespace SQLCompareTool
         private void toolStripExport_Click(object sender, EventArgs e)
         {
             SaveFileDialog save = new SaveFileDialog();
-            save.Filter = ".BMP|bmp";
+            save.Filter = ".BMP|*.bmp";
             save.ShowDialog();
-            // A cancelled dialog leaves FileName empty, so nothing is saved.
+            // A cancelled dialog leaves FileName empty, so nothing is saved. The filter's pattern
+            // lists the existing bitmaps, and the dialog adds ".bmp" to a name typed without it.
             if (!string.IsNullOrEmpty(save.FileName))
             {
                 Bitmap bmp = new Bitmap(pictureBox1.Width, pictureBox1.Height);
@@ -980,7 +986,7 @@ namespace SQLCompareTool
                 // call would save the memos, tables and boxes stacked in reverse.
                 FixFrontToBackExport(0);
                 pictureBox1.DrawToBitmap(bmp, rect);
-                bmp.Save(save.FileName + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                bmp.Save(save.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
                 FixFrontToBackExport(1);
                 bmp.Dispose();
             }
@@ -1192,17 +1198,21 @@ namespace SQLCompareTool
                 }
             }
             //write out server name / db info
-            e.Graphics.DrawString(lw.GetLocalString("Server") + ": " + Servername, new Font("Verdana", 20), new SolidBrush(Color.Gray), 0, 0);
-            // The database shown is always that of the first server entry.
-            e.Graphics.DrawString(lw.GetLocalString("Database") + ": " + sqlCompare.userSQLServers[0].Database.ToString(), new Font("Verdana", 20), new SolidBrush(Color.Gray), 0, 31);
-            e.Graphics.DrawString(lw.GetLocalString("Object Name") + ": " + FirstParentName, new Font("Verdana", 20), new SolidBrush(Color.Gray), 0, 61);
+            using (Font font = new Font("Verdana", 20))
+            {
+                e.Graphics.DrawString(lw.GetLocalString("Server") + ": " + Servername, font, Brushes.Gray, 0, 0);
+                // The database shown is always that of the first server entry.
+                e.Graphics.DrawString(lw.GetLocalString("Database") + ": " + sqlCompare.userSQLServers[0].Database.ToString(), font, Brushes.Gray, 0, 31);
+                e.Graphics.DrawString(lw.GetLocalString("Object Name") + ": " + FirstParentName, font, Brushes.Gray, 0, 61);
+            }
+            p.Dispose();
         }
         //resize pictureBox1
         private void DrawDependencies_Resize(object sender, EventArgs e)
         {
             // Resize also fires on maximize and restore, which raise no ResizeBegin or ResizeEnd.
             pictureBox1.Width = this.Width - 100;
-            pictureBox1.Height = this.Width - 100;
+            pictureBox1.Height = this.Height - 100;
         }
         #endregion
     }

@@ -88,5 +88,17 @@ namespace SqlServerStandIn
             HashSet<string> words = new HashSet<string>(Sql.Tokens(o.Definition).Where(t => t.IsWord).Select(t => t.Word), StringComparer.OrdinalIgnoreCase);
             return Objects.Where(x => x != o && words.Contains(x.Name));
         }
+
+        /// <summary>
+        /// dbo-qualified names in a view's or procedure's definition that name no object. SQL Server
+        /// keeps such a reference, with no referenced_id, until the object is made.
+        /// </summary>
+        public IEnumerable<string> Unresolved(DbObject o)
+        {
+            List<Token> t = o.Definition == null ? new List<Token>() : Sql.Tokens(o.Definition);
+            return Enumerable.Range(2, Math.Max(0, t.Count - 2))
+                .Where(i => t[i].IsWord && t[i - 1].Text == "." && t[i - 2].Upper == "DBO" && Find(t[i].Word) == null)
+                .Select(i => t[i].Word).Distinct(StringComparer.OrdinalIgnoreCase);
+        }
     }
 }

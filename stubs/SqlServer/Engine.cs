@@ -582,7 +582,8 @@ namespace SqlServerStandIn
                 ["sys.index_columns"] = ("object_id int, index_id int, index_column_id int, column_id int, key_ordinal int, is_descending_key bit",
                     () => Indexes().SelectMany(x => x.I.Columns.Select((c, n) => new object[] { x.T.Id, x.Id, n + 1, ColumnId(x.T, c), n + 1, c.EndsWith(" DESC") }))),
                 ["sys.sql_expression_dependencies"] = ("referencing_id int, referencing_minor_id int, referenced_schema_name nvarchar, referenced_entity_name nvarchar, referenced_id int, is_caller_dependent bit",
-                    () => db.Objects.SelectMany(o => db.References(o).Select(r => new object[] { o.Id, 0, "dbo", r.Name, r.Id, false }))),
+                    () => db.Objects.SelectMany(o => db.References(o).Select(r => new object[] { o.Id, 0, "dbo", r.Name, r.Id, false })
+                        .Concat(db.Unresolved(o).Select(n => new object[] { o.Id, 0, "dbo", n, null, false })))),
                 ["sys.sysfiles"] = ("fileid int, groupid int, size int, maxsize int, growth int, status int, perf int, name nvarchar, filename nvarchar",
                     () => new[] { db.DataFile, db.DataFile + ".log" }.Select((f, n) => new object[] { n + 1, n == 0 ? 1 : 0, (int)Math.Ceiling((File.Exists(f) ? new FileInfo(f).Length : 0) / 8192.0), -1, 10, n == 0 ? 2 : 0x42, 0, db.FileNames[n], f })),
                 ["sys.databases"] = ("name nvarchar, database_id int, create_date datetime, collation_name nvarchar, state_desc nvarchar, user_access_desc nvarchar",

@@ -2,7 +2,8 @@
 -- tables, columns, procedures, views and references, so every compare mode and the dependency
 -- diagram have something to show. CompareB is made a second later, so its dates differ. CompareA
 -- also holds an assembly read from the build's Model.dll, a path from the repository's root, where
--- tests/run.sh and stubs/start.sh start the stand-in.
+-- tests/run.sh and stubs/start.sh start the stand-in, and two procedures that call each other, one
+-- of them also a procedure that does not exist.
 CREATE LOGIN compare_user WITH PASSWORD = 'Compare#2026'
 GO
 CREATE DATABASE CompareA ON (NAME = CompareData) LOG ON (NAME = CompareA_log)
@@ -71,6 +72,15 @@ GO
 CREATE PROCEDURE dbo.PurgeAudit
 AS
 DELETE FROM dbo.AuditLog
+GO
+CREATE PROCEDURE dbo.RefreshStock
+AS
+EXEC dbo.RestockProducts
+GO
+CREATE PROCEDURE dbo.RestockProducts
+AS
+EXEC dbo.RefreshStock
+EXEC dbo.ReorderSupplies
 GO
 CREATE ASSEMBLY Model FROM '003_Model/bin/Debug/net48/Model.dll' WITH PERMISSION_SET = SAFE
 GO

@@ -43,6 +43,37 @@ namespace SQLCompareTool.Tests
         }
 
         [Fact]
+        public void TheWalkStopsAtPairsAlreadyDrawnAndGoesOnPastAnObjectThatDoesNotExist()
+        {
+            MainForm form = Sample.MainForm();
+            Sample.Select(Sample.Server("CompareA"));
+            // RefreshStock and RestockProducts call each other; RestockProducts also calls a
+            // procedure that does not exist.
+            DrawDependencies draw = new DrawDependencies("RefreshStock", form, 1);
+            var boxes = Sample.Field<System.Collections.Generic.List<DependencyBox>>(draw, "newBoxes");
+            Assert.Equal(new[] { "REFRESHSTOCK", "RESTOCKPRODUCTS" }, boxes.Skip(1).Select(b => b._name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void EverySelectedServerIsSearchedForReferences()
+        {
+            MainForm form = Sample.MainForm();
+            Sample.Select(Sample.Server("CompareB", 1), Sample.Server("CompareA"));
+            DrawDependencies draw = new DrawDependencies("Products", form, 0);
+            var boxes = Sample.Field<System.Collections.Generic.List<DependencyBox>>(draw, "newBoxes");
+            Assert.Equal(new[] { "LISTPRODUCTS", "VPRODUCTLIST" }, boxes.Skip(1).Select(b => b._name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void BarLayoutGivesEveryBoxItsOwnPlace()
+        {
+            DrawDependencies draw = Draw("Orders");
+            Sample.Field<ToolStripButton>(draw, "toolStripBarGraph").PerformClick();
+            var boxes = Sample.Field<System.Collections.Generic.List<DependencyBox>>(draw, "newBoxes");
+            Assert.Equal(5, boxes.Select(b => b.Location).Distinct().Count());
+        }
+
+        [Fact]
         public void SendToBackAndBringToFrontReorderTheLayers()
         {
             DrawDependencies draw = Draw("Products");
