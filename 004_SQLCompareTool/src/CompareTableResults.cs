@@ -1221,10 +1221,8 @@ namespace SQLCompareTool
                         if (dbCols0.ColumnType != dbCols1.ColumnType ||
                         dbCols0.ColumnLength != dbCols1.ColumnLength)
                         {
-                            if (dbCols0.ColumnType.ToString() != "datetime")
-                                sbTables.AppendLine("ALTER TABLE " + dbCols0.TableName + " ALTER COLUMN " + dbCols0.ColumnName + " " + dbCols0.ColumnType.ToString());
-                            else
-                                sbTables.AppendLine("ALTER TABLE " + dbCols0.TableName + " ALTER COLUMN " + dbCols0.ColumnName + " " + dbCols0.ColumnType.ToString());
+                            // ColumnType already holds the length where the type takes one.
+                            sbTables.AppendLine("ALTER TABLE " + dbCols0.TableName + " ALTER COLUMN " + dbCols0.ColumnName + " " + dbCols0.ColumnType.ToString());
                         }
                     }
                     dbCols1.TableName.ToString();
