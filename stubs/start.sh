@@ -17,4 +17,4 @@ if [ -z "${DISPLAY:-}" ]; then
   matchbox-window-manager -use_titlebar no >/dev/null 2>&1 &
 fi
 for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
-cd 004_SQLCompareTool/bin/Debug/net48 && mono SQLCompareTool.exe
+cd SQLCompareTool/bin/Debug/net48 && mono SQLCompareTool.exe

@@ -82,7 +82,7 @@ AS
 EXEC dbo.RefreshStock
 EXEC dbo.ReorderSupplies
 GO
-CREATE ASSEMBLY Model FROM '003_Model/bin/Debug/net48/Model.dll' WITH PERMISSION_SET = SAFE
+CREATE ASSEMBLY Model FROM 'Model/bin/Debug/net48/Model.dll' WITH PERMISSION_SET = SAFE
 GO
 WAITFOR DELAY '00:00:01'
 GO
