@@ -76,7 +76,6 @@ namespace BusinessLayer
                 // Only the first result table is read; a table with no columns yields no rows and
                 // the inner loops do nothing.
                 dt1 = ds1.Tables[0];
-                StringBuilder sb = new StringBuilder();
 
                 // The same DatabaseColumns instance is overwritten on every pass, so only the last
                 // column's values remain after the loops.

@@ -138,23 +138,17 @@ namespace DAL
         public DataSet GetDatabaseRecords(string sqlCommand)
         {
             DataSet dataset = new DataSet();
-            try
+            // A failure reaches the caller, so it is not taken for a query with no rows.
+            using (SqlCommand command = new SqlCommand())
             {
-                using (SqlCommand command = new SqlCommand())
-                {
-                    command.Connection = conn;
-                    command.CommandType = CommandType.Text;
-                    command.CommandText = sqlCommand;
+                command.Connection = conn;
+                command.CommandType = CommandType.Text;
+                command.CommandText = sqlCommand;
 
-                    SqlDataAdapter adapter = new SqlDataAdapter(command);
-                    adapter.Fill(dataset);
+                SqlDataAdapter adapter = new SqlDataAdapter(command);
+                adapter.Fill(dataset);
 
-                    return dataset;
-                }
-            }
-            catch (Exception e) {
-                // A failure reaches the caller, so it is not taken for a query with no rows.
-                throw;
+                return dataset;
             }
         }
 
@@ -164,13 +158,11 @@ namespace DAL
             {
                 using (SqlCommand command = new SqlCommand())
                 {
-                    int intCommandReturnValue = 0;
                     command.Connection = conn;
                     command.CommandType = CommandType.Text;
                     command.CommandText = sqlCommand;
-                    intCommandReturnValue = command.ExecuteNonQuery();
 
-                    return intCommandReturnValue;
+                    return command.ExecuteNonQuery();
                 }
             }
             catch (Exception e) {
@@ -191,8 +183,6 @@ namespace DAL
             Database db = svr.Databases[database];
 
             ScriptingOptions objScriptOptions = new ScriptingOptions();
-
-            objScriptOptions = new ScriptingOptions();
             objScriptOptions.ScriptDrops = newOptions.chkScriptDrops;
             objScriptOptions.IncludeIfNotExists = newOptions.chkScriptIfExists;
             objScriptOptions.ClusteredIndexes = newOptions.chkClusteredIndexes;
@@ -236,22 +226,20 @@ namespace DAL
                     // that form.
                     if (t == tb.ToString().Replace("[", "").Replace("]", "").Replace("dbo.", ""))
                     {
-                        StringCollection s5 = tb.Script(objScriptOptions);
+                        StringCollection tableScript = tb.Script(objScriptOptions);
 
-                        foreach (string s7 in s5)
+                        foreach (string line in tableScript)
                         {
-                            strsql.AppendLine(s7);
+                            strsql.AppendLine(line);
                         }
 
-                        IndexCollection sasd = tb.Indexes;
-
-                        foreach (Index sqd in tb.Indexes)
+                        foreach (Index index in tb.Indexes)
                         {
-                            StringCollection vs = sqd.Script(objScriptOptions);
+                            StringCollection indexScript = index.Script(objScriptOptions);
 
-                            foreach (string s7 in vs)
+                            foreach (string line in indexScript)
                             {
-                                strsql.AppendLine(s7);
+                                strsql.AppendLine(line);
                             }
                         }
                     }

@@ -296,8 +296,6 @@ namespace Microsoft.SqlServer.Management.Smo
             PrimaryKey = primaryKey;
         }
 
-        public StringCollection Script() { return Script(new ScriptingOptions()); }
-
         public StringCollection Script(ScriptingOptions options)
         {
             string exists = "EXISTS (SELECT * FROM sys.indexes WHERE object_id = OBJECT_ID(N'" + table.ToString().Replace("'", "''") + "') AND name = N'" + Name.Replace("'", "''") + "')";
