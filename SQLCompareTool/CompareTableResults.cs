@@ -62,7 +62,6 @@ namespace SQLCompareTool
         /// </summary>
         public CompareTableResults(MainForm mainFormFrom)
         {
-            this.sbTable = new StringBuilder();
             this.mainForm = mainFormFrom;
 
             this.InitializeComponent();
@@ -71,12 +70,11 @@ namespace SQLCompareTool
             this.treeView1.SelectedImageIndex = -1;
             this.treeView2.SelectedImageIndex = -1;
             sqlCompare = SQLCompare.Instance;
-            mainForm = mainFormFrom;
             // Form.ActiveForm is the form focused while this one is being constructed, not this
             // form, which is not shown yet. That form's title is what gets localized.
             Form.ActiveForm.Text = lw.GetLocalString(Form.ActiveForm.Text);
-            toolStripButton1.Text = lw.GetLocalString(toolStripButton1.Text);
-            toolStripButton4.Text = lw.GetLocalString(toolStripButton4.Text);
+            toolStripGenerateSQLScript.Text = lw.GetLocalString(toolStripGenerateSQLScript.Text);
+            toolStripGenerateSQLReport.Text = lw.GetLocalString(toolStripGenerateSQLReport.Text);
             CompareTables();
         }
 
@@ -141,8 +139,8 @@ namespace SQLCompareTool
                     // Script and report buttons are disabled for database files.
                     if (onloadServer.Query == "DatabaseFiles")
                     {
-                        toolStripButton1.Enabled = false;
-                        toolStripButton4.Enabled = false;
+                        toolStripGenerateSQLScript.Enabled = false;
+                        toolStripGenerateSQLReport.Enabled = false;
                     }
 
                     if (uSQLServers.AuthenticationType == 0)
@@ -315,7 +313,7 @@ namespace SQLCompareTool
         /// Compares objects by name through the hash tables. Equal values (modify date, column
         /// count or file size) give 2. Unequal values fall back to the stored definitions, so an
         /// object whose date changed but whose text did not still counts as matching.
-        /// storedProcsDontMatch is set to "true" when both sides agree and "false" when the bodies
+        /// storedProcsMatch is set to "true" when both sides agree and "false" when the bodies
         /// differ, and it is shown after "Match:" in the tree.
         /// </summary>
         public void getProcedureResults()
@@ -349,7 +347,7 @@ namespace SQLCompareTool
                             if (item.Value.ToString() == itemB.Value.ToString())
                             {
                                 tblCompare.identical = 2;
-                                tblCompare.storedProcsDontMatch = "true";
+                                tblCompare.storedProcsMatch = "true";
                                 foundMatch = true;
                             }
                             else
@@ -357,28 +355,27 @@ namespace SQLCompareTool
                                 tblCompare.identical = 1;
 
                                 bool foundMatchSP = false;
-                                foundMatchSP = false;
                                 IDictionaryEnumerator sprocsA = this.storedProcA.GetEnumerator();
                                 while (sprocsA.MoveNext())
                                 {
-                                    DictionaryEntry itemsrocsA = (DictionaryEntry)sprocsA.Current;
+                                    DictionaryEntry itemSprocsA = (DictionaryEntry)sprocsA.Current;
 
                                     if (!foundMatchSP)
                                     {
-                                        if (itemsrocsA.Key.ToString() == item.Key.ToString())
+                                        if (itemSprocsA.Key.ToString() == item.Key.ToString())
                                         {
                                             foreach (DictionaryEntry item2 in this.storedProcB)
                                             {
                                                 if (item2.Key.ToString() == itemB.Key.ToString() &&
-                                                itemsrocsA.Key.ToString() == item2.Key.ToString())
+                                                itemSprocsA.Key.ToString() == item2.Key.ToString())
                                                 {
-                                                    if (itemsrocsA.Value.ToString() == item2.Value.ToString())
+                                                    if (itemSprocsA.Value.ToString() == item2.Value.ToString())
                                                     {
-                                                        tblCompare.storedProcsDontMatch = "true";
+                                                        tblCompare.storedProcsMatch = "true";
                                                         tblCompare.identical = 2;
                                                         foundMatchSP = true;
                                                         var rMatch = new ReportItems();
-                                                        rMatch._item = itemsrocsA.Key.ToString();
+                                                        rMatch._item = itemSprocsA.Key.ToString();
                                                         rMatch._itemMatch = 2;
                                                         newReport._items.Add(rMatch);
                                                         break;
@@ -386,7 +383,7 @@ namespace SQLCompareTool
                                                     else
                                                     {
                                                         foundMatchSP = true;
-                                                        tblCompare.storedProcsDontMatch = "false";
+                                                        tblCompare.storedProcsMatch = "false";
 
                                                         var rNoMatch = new ReportItems();
                                                         rNoMatch._item = item2.Key.ToString();
@@ -469,7 +466,6 @@ namespace SQLCompareTool
         /// </summary>
         public void ShowTableResults()
         {
-            Font serifFontBold = new Font("Arial", 8, FontStyle.Bold);
             TreeNode newNode1;
             TreeNode newNode2;
 
@@ -672,7 +668,6 @@ namespace SQLCompareTool
         /// </summary>
         public void ShowProcedureResults()
         {
-            Font serifFontBold = new Font("Arial", 8, FontStyle.Bold);
             int iParent = 0;
             this.treeView1.Nodes.Add(sqlCompare.userSQLServers[0].Database.ToString(), sqlCompare.userSQLServers[0].Database.ToString(), 0, 0);
             this.treeView2.Nodes.Add(sqlCompare.userSQLServers[1].Database.ToString(), sqlCompare.userSQLServers[1].Database.ToString(), 0, 0);
@@ -694,7 +689,7 @@ namespace SQLCompareTool
                     title = "File Size: ";
                 }
 
-                if (Convert.ToInt32(comp.identical) == 1)
+                if (comp.identical == 1)
                 {
                     newNode = this.treeView1.Nodes[0].Nodes.Add(comp.tableA, comp.tableA, 1, 1);
                     newNode.Nodes.Add(title + comp.tableA_columns.ToString(), title + comp.tableA_columns.ToString(), 2, 2);
@@ -705,7 +700,7 @@ namespace SQLCompareTool
                     if (onloadServer.Query == "StoredProcedure" ||
                         onloadServer.Query == "Views")
                     {
-                        newNode.Nodes.Add("Match:" + comp.storedProcsDontMatch.ToString(), "Match:" + comp.storedProcsDontMatch.ToString(), 2, 2);
+                        newNode.Nodes.Add("Match:" + comp.storedProcsMatch.ToString(), "Match:" + comp.storedProcsMatch.ToString(), 2, 2);
                         newNode.ForeColor = System.Drawing.Color.Red;
                         newNode.Nodes[0].ForeColor = System.Drawing.Color.Red;
                         newNode.Checked = true;
@@ -719,13 +714,13 @@ namespace SQLCompareTool
                     if (onloadServer.Query == "StoredProcedure" ||
                         onloadServer.Query == "Views")
                     {
-                        newNode.Nodes.Add("Match:" + comp.storedProcsDontMatch.ToString(), "Match:" + comp.storedProcsDontMatch.ToString(), 2, 2);
+                        newNode.Nodes.Add("Match:" + comp.storedProcsMatch.ToString(), "Match:" + comp.storedProcsMatch.ToString(), 2, 2);
                         newNode.ForeColor = System.Drawing.Color.Red;
                         newNode.Nodes[0].ForeColor = System.Drawing.Color.Red;
                         newNode.Checked = true;
                     }
                 }
-                else if (Convert.ToInt32(comp.identical) == 2)
+                else if (comp.identical == 2)
                 {
                     newNode = this.treeView1.Nodes[0].Nodes.Add(comp.tableA, comp.tableA, 1, 1);
                     newNode.Nodes.Add(title + comp.tableA_columns.ToString(), title + comp.tableA_columns.ToString(), 2, 2);
@@ -734,7 +729,7 @@ namespace SQLCompareTool
                     if (onloadServer.Query == "StoredProcedure" ||
                         onloadServer.Query == "Views")
                     {
-                        newNode.Nodes.Add("Match: " + comp.storedProcsDontMatch.ToString(), "Match: " + comp.storedProcsDontMatch.ToString(), 2, 2);
+                        newNode.Nodes.Add("Match: " + comp.storedProcsMatch.ToString(), "Match: " + comp.storedProcsMatch.ToString(), 2, 2);
                         newNode.ForeColor = System.Drawing.Color.Black;
                         newNode.Nodes[0].ForeColor = System.Drawing.Color.Black;
                         newNode.Checked = true;
@@ -747,13 +742,13 @@ namespace SQLCompareTool
                     if (onloadServer.Query == "StoredProcedure" ||
                         onloadServer.Query == "Views")
                     {
-                        newNode.Nodes.Add("Match: " + comp.storedProcsDontMatch.ToString(), "Match: " + comp.storedProcsDontMatch.ToString(), 2, 2);
+                        newNode.Nodes.Add("Match: " + comp.storedProcsMatch.ToString(), "Match: " + comp.storedProcsMatch.ToString(), 2, 2);
                         newNode.ForeColor = System.Drawing.Color.Black;
                         newNode.Nodes[0].ForeColor = System.Drawing.Color.Black;
                         newNode.Checked = true;
                     }
                 }
-                else if (Convert.ToInt32(comp.identical) == 3)
+                else if (comp.identical == 3)
                 {
                     newNode = this.treeView1.Nodes[0].Nodes.Add(comp.tableA, comp.tableA, 1, 1);
                     newNode.Nodes.Add(title + comp.tableA_columns.ToString(), title + comp.tableA_columns.ToString(), 2, 2);
@@ -817,7 +812,6 @@ namespace SQLCompareTool
             sResults = bl.GetDatabaseRecords(Query);
 
             sTable = sResults.Tables[0];
-            StringBuilder sbSP = new StringBuilder();
             foreach (DataRow row in sTable.Rows)
             {
                 if (iTableCount == 0)
@@ -856,7 +850,6 @@ namespace SQLCompareTool
                     {
                         DataSet sBodyA = new DataSet();
                         DataTable sTableBodyA = new DataTable();
-                        StringBuilder sbBodyA = new StringBuilder();
                         try
                         {
                             sBodyA = bl.GetDatabaseRecords("sp_help " + QuoteSqlLiteral(row[0].ToString().Replace("dbo.", "")));
@@ -925,27 +918,26 @@ namespace SQLCompareTool
                     {
                         try
                         {
-                            DataSet sBodyA = new DataSet();
-                            DataTable sTableBodyA = new DataTable();
-                            StringBuilder sbBodyA = new StringBuilder();
-                            sBodyA = bl.GetDatabaseRecords("sp_help " + QuoteSqlLiteral(row[0].ToString().Replace("dbo.", "")));
-                            sTableBodyA = sBodyA.Tables[1];
-                            foreach (DataRow rowBodyA in sTableBodyA.Rows)
+                            DataSet sBodyB = new DataSet();
+                            DataTable sTableBodyB = new DataTable();
+                            sBodyB = bl.GetDatabaseRecords("sp_help " + QuoteSqlLiteral(row[0].ToString().Replace("dbo.", "")));
+                            sTableBodyB = sBodyB.Tables[1];
+                            foreach (DataRow rowBodyB in sTableBodyB.Rows)
                             {
                                 TableInfo tbl = new TableInfo();
                                 TableColumns tblColumn = new TableColumns();
                                 tbl.compareTable = false;
                                 tbl.tableName = row[0].ToString().Replace("dbo.", "");
-                                tblColumn.columnName = rowBodyA[0].ToString();
-                                tblColumn.type = rowBodyA[1].ToString();
-                                tblColumn.computed = rowBodyA[2].ToString();
-                                tblColumn.length = rowBodyA[3].ToString();
-                                tblColumn.prec = rowBodyA[4].ToString();
-                                tblColumn.scale = rowBodyA[5].ToString();
-                                tblColumn.nullable = rowBodyA[6].ToString();
-                                tblColumn.trimtrail = rowBodyA[7].ToString();
-                                tblColumn.fixedleng = rowBodyA[8].ToString();
-                                tblColumn.collat = rowBodyA[9].ToString();
+                                tblColumn.columnName = rowBodyB[0].ToString();
+                                tblColumn.type = rowBodyB[1].ToString();
+                                tblColumn.computed = rowBodyB[2].ToString();
+                                tblColumn.length = rowBodyB[3].ToString();
+                                tblColumn.prec = rowBodyB[4].ToString();
+                                tblColumn.scale = rowBodyB[5].ToString();
+                                tblColumn.nullable = rowBodyB[6].ToString();
+                                tblColumn.trimtrail = rowBodyB[7].ToString();
+                                tblColumn.fixedleng = rowBodyB[8].ToString();
+                                tblColumn.collat = rowBodyB[9].ToString();
                                 tbl.tableColumns.Add(tblColumn);
                                 tableInfo.Add(tbl);
                             }
@@ -989,7 +981,7 @@ namespace SQLCompareTool
             }
             // Expand adds 3 to the scroll range and collapse removes 3, so the two cancel out in
             // pairs.
-            this.vScrollBar1.Maximum = vScrollBar1.Maximum = vScrollBar1.Maximum + 3;
+            this.vScrollBar1.Maximum = vScrollBar1.Maximum + 3;
         }
 
         /// <summary>
@@ -1002,7 +994,7 @@ namespace SQLCompareTool
             {
                 this.treeView2.Nodes[0].Collapse();
             }
-            this.vScrollBar1.Maximum = vScrollBar1.Maximum = vScrollBar1.Maximum - 3;
+            this.vScrollBar1.Maximum = vScrollBar1.Maximum - 3;
         }
 
         private void treeView2_AfterCollapse(object sender, TreeViewEventArgs e)
@@ -1043,7 +1035,7 @@ namespace SQLCompareTool
         /// ALTER, objects marked missing (3) keep their CREATE text, and matching ones (2) are
         /// skipped. Table mode keeps the ALTER COLUMN lines collected while the tree was built.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnDeployChangesLeft_Click(object sender, EventArgs e)
         {
             Microsoft.SqlServer.Management.Smo.Server sqlServerSMO = new Microsoft.SqlServer.Management.Smo.Server(sqlCompare.userSQLServers[0].SQLInstance.ToString());
             if (onloadServer.Query != "Table")
@@ -1225,7 +1217,6 @@ namespace SQLCompareTool
                             sbTables.AppendLine("ALTER TABLE " + dbCols0.TableName + " ALTER COLUMN " + dbCols0.ColumnName + " " + dbCols0.ColumnType.ToString());
                         }
                     }
-                    dbCols1.TableName.ToString();
                 }
             }
             ShowTextResults child = new ShowTextResults(mainForm, sbTables.ToString());
@@ -1255,16 +1246,16 @@ namespace SQLCompareTool
             }
             else
             {
-                this.button1_Click(this, null);
+                this.btnDeployChangesLeft_Click(this, null);
             }
 
         }
         public void Handler_UpdateChoices(object sender, EventArgs e)
         {
-            // newScriptOptions must be set before button1_Click, which passes it to
+            // newScriptOptions must be set before btnDeployChangesLeft_Click, which passes it to
             // GenerateScript.
             this.newScriptOptions = compareOptionsScript.returnOptions;
-            this.button1_Click(this, null);            
+            this.btnDeployChangesLeft_Click(this, null);            
         }
         CompareOptionsScriptIncludes compareOptionsScript;
         private Model.Model.OptionsSelected _newOptions = new Model.Model.OptionsSelected();
@@ -1289,7 +1280,7 @@ namespace SQLCompareTool
         {
             if (onloadServer.Query == "StoredProcedure")
             {
-                button1_Click(this, null);
+                btnDeployChangesLeft_Click(this, null);
             }
             else
             {
@@ -1333,15 +1324,15 @@ namespace SQLCompareTool
         private TreeView treeView3;
         private TreeView treeView4;
         private Chart chart1;
-        private Button button1;
-        private Button button2;
+        private Button btnDeployChangesLeft;
+        private Button btnDeployChangesRight;
         private Button btnDeployColumnChangesLeft;
         private Button btnDeployColumnChangesRight;
         private ToolStrip toolStrip1;
-        private ToolStripButton toolStripButton1;
+        private ToolStripButton toolStripGenerateSQLScript;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripSeparator toolStripSeparator3;
-        private ToolStripButton toolStripButton4;
+        private ToolStripButton toolStripGenerateSQLReport;
 
 
 
@@ -1376,14 +1367,14 @@ namespace SQLCompareTool
             this.treeView3 = new System.Windows.Forms.TreeView();
             this.treeView2 = new System.Windows.Forms.TreeView();
             this.treeView4 = new System.Windows.Forms.TreeView();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btnDeployChangesLeft = new System.Windows.Forms.Button();
+            this.btnDeployChangesRight = new System.Windows.Forms.Button();
             this.btnDeployColumnChangesLeft = new System.Windows.Forms.Button();
             this.btnDeployColumnChangesRight = new System.Windows.Forms.Button();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripGenerateSQLScript = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripButton4 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripGenerateSQLReport = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
@@ -1483,24 +1474,24 @@ namespace SQLCompareTool
             this.treeView4.Size = new System.Drawing.Size(428, 370);
             this.treeView4.TabIndex = 5;
             // 
-            // button1
+            // btnDeployChangesLeft
             // 
-            this.button1.Location = new System.Drawing.Point(262, 656);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(190, 23);
-            this.button1.TabIndex = 6;
-            this.button1.Text = "Deploy changes to right server";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnDeployChangesLeft.Location = new System.Drawing.Point(262, 656);
+            this.btnDeployChangesLeft.Name = "btnDeployChangesLeft";
+            this.btnDeployChangesLeft.Size = new System.Drawing.Size(190, 23);
+            this.btnDeployChangesLeft.TabIndex = 6;
+            this.btnDeployChangesLeft.Text = "Deploy changes to right server";
+            this.btnDeployChangesLeft.UseVisualStyleBackColor = true;
+            this.btnDeployChangesLeft.Click += new System.EventHandler(this.btnDeployChangesLeft_Click);
             // 
-            // button2
+            // btnDeployChangesRight
             // 
-            this.button2.Location = new System.Drawing.Point(742, 656);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(172, 23);
-            this.button2.TabIndex = 7;
-            this.button2.Text = "Delpoy changes to left server";
-            this.button2.UseVisualStyleBackColor = true;
+            this.btnDeployChangesRight.Location = new System.Drawing.Point(742, 656);
+            this.btnDeployChangesRight.Name = "btnDeployChangesRight";
+            this.btnDeployChangesRight.Size = new System.Drawing.Size(172, 23);
+            this.btnDeployChangesRight.TabIndex = 7;
+            this.btnDeployChangesRight.Text = "Delpoy changes to left server";
+            this.btnDeployChangesRight.UseVisualStyleBackColor = true;
             // 
             // btnDeployColumnChangesLeft
             // 
@@ -1524,9 +1515,9 @@ namespace SQLCompareTool
             // toolStrip1
             // 
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripButton1,
+            this.toolStripGenerateSQLScript,
             this.toolStripSeparator1,
-            this.toolStripButton4,
+            this.toolStripGenerateSQLReport,
             this.toolStripSeparator3});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
@@ -1534,30 +1525,30 @@ namespace SQLCompareTool
             this.toolStrip1.TabIndex = 10;
             this.toolStrip1.Text = "toolStrip1";
             // 
-            // toolStripButton1
+            // toolStripGenerateSQLScript
             // 
-            this.toolStripButton1.AutoSize = false;
-            this.toolStripButton1.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton1.Image")));
-            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(131, 47);
-            this.toolStripButton1.Text = "Generate SQL Script";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripGenerateSQLScript_Click);
+            this.toolStripGenerateSQLScript.AutoSize = false;
+            this.toolStripGenerateSQLScript.Image = ((System.Drawing.Image)(resources.GetObject("toolStripGenerateSQLScript.Image")));
+            this.toolStripGenerateSQLScript.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripGenerateSQLScript.Name = "toolStripGenerateSQLScript";
+            this.toolStripGenerateSQLScript.Size = new System.Drawing.Size(131, 47);
+            this.toolStripGenerateSQLScript.Text = "Generate SQL Script";
+            this.toolStripGenerateSQLScript.Click += new System.EventHandler(this.toolStripGenerateSQLScript_Click);
             // 
             // toolStripSeparator1
             // 
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new System.Drawing.Size(6, 50);
             // 
-            // toolStripButton4
+            // toolStripGenerateSQLReport
             // 
-            this.toolStripButton4.AutoSize = false;
-            this.toolStripButton4.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton4.Image")));
-            this.toolStripButton4.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton4.Name = "toolStripButton4";
-            this.toolStripButton4.Size = new System.Drawing.Size(111, 47);
-            this.toolStripButton4.Text = "Generate Report";
-            this.toolStripButton4.Click += new System.EventHandler(this.toolStripGenerateSQLReport_Click);
+            this.toolStripGenerateSQLReport.AutoSize = false;
+            this.toolStripGenerateSQLReport.Image = ((System.Drawing.Image)(resources.GetObject("toolStripGenerateSQLReport.Image")));
+            this.toolStripGenerateSQLReport.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripGenerateSQLReport.Name = "toolStripGenerateSQLReport";
+            this.toolStripGenerateSQLReport.Size = new System.Drawing.Size(111, 47);
+            this.toolStripGenerateSQLReport.Text = "Generate Report";
+            this.toolStripGenerateSQLReport.Click += new System.EventHandler(this.toolStripGenerateSQLReport_Click);
             // 
             // toolStripSeparator3
             // 
@@ -1572,8 +1563,8 @@ namespace SQLCompareTool
             this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.btnDeployColumnChangesRight);
             this.Controls.Add(this.btnDeployColumnChangesLeft);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnDeployChangesRight);
+            this.Controls.Add(this.btnDeployChangesLeft);
             this.Controls.Add(this.splitContainer1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "CompareTableResults";

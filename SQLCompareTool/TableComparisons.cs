@@ -10,6 +10,6 @@ namespace SQLCompareTool
         /// <summary>
         /// Starts as an empty string, unlike the other string fields, which start null.
         /// </summary>
-        public string storedProcsDontMatch = "";
+        public string storedProcsMatch = "";
     }
 }

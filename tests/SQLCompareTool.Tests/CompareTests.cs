@@ -58,7 +58,7 @@ namespace SQLCompareTool.Tests
             Assert.StartsWith("File Size: ", Node(results, "treeView1", "CompareData").Nodes[0].Text);
             Assert.Equal(Color.Purple, Node(results, "treeView1", "CompareA_log").ForeColor);
             Assert.Equal(Color.Purple, Node(results, "treeView2", "CompareB_log").ForeColor);
-            Assert.False(Sample.Field<ToolStripButton>(results, "toolStripButton1").Enabled);
+            Assert.False(Sample.Field<ToolStripButton>(results, "toolStripGenerateSQLScript").Enabled);
         }
 
         [Fact]
@@ -66,7 +66,7 @@ namespace SQLCompareTool.Tests
         {
             CompareTableResults results = Compare("Table");
             MainForm form = Sample.MainForm();
-            Sample.Field<ToolStripButton>(results, "toolStripButton1").PerformClick();
+            Sample.Field<ToolStripButton>(results, "toolStripGenerateSQLScript").PerformClick();
             CompareOptionsScriptIncludes options = Sample.Child<CompareOptionsScriptIncludes>(form);
             Sample.Field<CheckBox>(options, "chkIndexes").Checked = true;
             Sample.Field<Button>(options, "btnScriptNow").PerformClick();
@@ -85,7 +85,7 @@ namespace SQLCompareTool.Tests
             Sample.Field<Button>(results, "btnDeployColumnChangesLeft").PerformClick();
             string script = Sample.ScriptText((MainForm)results.MdiParent);
             Assert.Equal(new[] { "ALTER TABLE Customers ALTER COLUMN Name nvarchar (100)", "ALTER TABLE Products ALTER COLUMN Price decimal (10, 2)" }, script.Trim().Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None));
-            Sample.Field<ToolStripButton>(results, "toolStripButton4").PerformClick();
+            Sample.Field<ToolStripButton>(results, "toolStripGenerateSQLReport").PerformClick();
             Assert.Equal(script, Sample.ScriptText((MainForm)results.MdiParent));
         }
 
@@ -93,7 +93,7 @@ namespace SQLCompareTool.Tests
         public void GenerateReportAndDeployInProcedureModeScriptTheDifferingAndMissingProcedures()
         {
             CompareTableResults results = Compare("StoredProcedure");
-            Sample.Field<ToolStripButton>(results, "toolStripButton4").PerformClick();
+            Sample.Field<ToolStripButton>(results, "toolStripGenerateSQLReport").PerformClick();
             string script = Sample.ScriptText((MainForm)results.MdiParent);
             Assert.Contains("ALTER PROCEDURE dbo.ListProducts", script);
             Assert.Contains("ORDER BY Name", script);
@@ -105,7 +105,7 @@ namespace SQLCompareTool.Tests
             MainForm form = Sample.MainForm();
             Sample.Select(Sample.Server("CompareB", 1), Sample.Server("CompareA"));
             results = new CompareOptions(form).Compare("StoredProcedure");
-            Sample.Field<ToolStripButton>(results, "toolStripButton4").PerformClick();
+            Sample.Field<ToolStripButton>(results, "toolStripGenerateSQLReport").PerformClick();
             script = Sample.ScriptText(form);
             Assert.Contains("ALTER PROCEDURE dbo.ListProducts", script);
             Assert.DoesNotContain("PurgeAudit", script);
