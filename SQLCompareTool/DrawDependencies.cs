@@ -148,10 +148,10 @@ namespace SQLCompareTool
             newDependency.MainParent = true;
             newLabel.ChangeParentColor();
             newDependency.objectName = firstParentName;
-            newDependency.lineX = startPointTop;
-            newDependency.lineY = startPointLeft;
-            newDependency.pointA = startPointTop;
-            newDependency.pointB = startPointLeft;
+            newDependency.lineX = startPointLeft;
+            newDependency.lineY = startPointTop;
+            newDependency.pointA = startPointLeft;
+            newDependency.pointB = startPointTop;
             newDependency.width = 100;
             newDependency.height = 20;
             ParentDependencies.Add(newDependency);
@@ -357,8 +357,8 @@ namespace SQLCompareTool
                 tempLabel.BackColor = Color.DarkOrange;
                 // The main box's line anchor is the same (500, 500) start point, which Paint uses
                 // as the end of the lines from its children.
-                tempLabel._lineX = 500;
-                tempLabel._lineY = 500;
+                tempLabel._lineX = startPointLeft;
+                tempLabel._lineY = startPointTop;
             }
             else
             {
@@ -418,7 +418,7 @@ namespace SQLCompareTool
             newBoxes.Add(tempLabel);
             // The circle layout is redone after every new box, so all positions shift as the count
             // grows.
-            GraphicsA(newBoxes);
+            LayOutCircle(newBoxes);
             // Clicking through a box offers a further drawing, and asking for table info adds a
             // column panel beside it.
             tempLabel.StatusUpdated += new EventHandler(Handler_StatusUpdated);
@@ -435,45 +435,45 @@ namespace SQLCompareTool
         {
             for (int i = 1; i < graphlayer + 1; i++)
             {
-                foreach (UserControls.DependencyTableInfo tempLabel4 in newTables)
+                foreach (UserControls.DependencyTableInfo tableInfo in newTables)
                 {
-                    if (tempLabel4._layerCurrent == i)
+                    if (tableInfo._layerCurrent == i)
                     {
                         if (direction == 0)
                         {
-                            tempLabel4.SendToBack();
+                            tableInfo.SendToBack();
                         }
                         else
                         {
-                            tempLabel4.BringToFront();
+                            tableInfo.BringToFront();
                         }
                     }
                 }
-                foreach (UserControls.DependencyNote tempLabel5 in newNotes)
+                foreach (UserControls.DependencyNote note in newNotes)
                 {
-                    if (tempLabel5._layerCurrent == i)
+                    if (note._layerCurrent == i)
                     {
                         if (direction == 0)
                         {
-                            tempLabel5.SendToBack();
+                            note.SendToBack();
                         }
                         else
                         {
-                            tempLabel5.BringToFront();
+                            note.BringToFront();
                         }
                     }
                 }
-                foreach (UserControls.DependencyBox tempLabel6 in newBoxes)
+                foreach (UserControls.DependencyBox box in newBoxes)
                 {
-                    if (tempLabel6._layerCurrent == i)
+                    if (box._layerCurrent == i)
                     {
                         if (direction == 0)
                         {
-                            tempLabel6.SendToBack();
+                            box.SendToBack();
                         }
                         else
                         {
-                            tempLabel6.BringToFront();
+                            box.BringToFront();
                         }
                     }
                 }
@@ -486,8 +486,7 @@ namespace SQLCompareTool
         {
             if (sender is UserControls.DependencyTableInfo)
             {
-                UserControls.DependencyTableInfo tempLabel = new UserControls.DependencyTableInfo();
-                tempLabel = (UserControls.DependencyTableInfo)sender;
+                UserControls.DependencyTableInfo tempLabel = (UserControls.DependencyTableInfo)sender;
                 if (tempLabel._FrontOrBack == 0)
                 {
                     // Send to back: every item below the sender moves up one layer and the sender
@@ -497,39 +496,39 @@ namespace SQLCompareTool
                     // reaches i+1.
                     for (int i = 1; i < tempLabel._layerCurrent; i++)
                     {
-                        foreach (UserControls.DependencyTableInfo tempLabel4 in newTables)
+                        foreach (UserControls.DependencyTableInfo tableInfo in newTables)
                         {
-                            if (tempLabel4._layerCurrent == i)
+                            if (tableInfo._layerCurrent == i)
                             {
-                                if (tempLabel4._layerUpdated == false)
+                                if (tableInfo._layerUpdated == false)
                                 {
-                                    tempLabel4._layerCurrent++;
-                                    tempLabel4.SetLayer();
-                                    tempLabel4._layerUpdated = true;
+                                    tableInfo._layerCurrent++;
+                                    tableInfo.SetLayer();
+                                    tableInfo._layerUpdated = true;
                                 }
                             }
                         }
-                        foreach (UserControls.DependencyNote tempLabel5 in newNotes)
+                        foreach (UserControls.DependencyNote note in newNotes)
                         {
-                            if (tempLabel5._layerCurrent == i)
+                            if (note._layerCurrent == i)
                             {
-                                if (tempLabel5._layerUpdated == false)
+                                if (note._layerUpdated == false)
                                 {
-                                    tempLabel5._layerCurrent++;
-                                    tempLabel5.SetLayer();
-                                    tempLabel5._layerUpdated = true;
+                                    note._layerCurrent++;
+                                    note.SetLayer();
+                                    note._layerUpdated = true;
                                 }
                             }
                         }
-                        foreach (UserControls.DependencyBox tempLabel6 in newBoxes)
+                        foreach (UserControls.DependencyBox box in newBoxes)
                         {
-                            if (tempLabel6._layerCurrent == i)
+                            if (box._layerCurrent == i)
                             {
-                                if (tempLabel6._layerUpdated == false)
+                                if (box._layerUpdated == false)
                                 {
-                                    tempLabel6._layerCurrent++;
-                                    tempLabel6.SetLayer();
-                                    tempLabel6._layerUpdated = true;
+                                    box._layerCurrent++;
+                                    box.SetLayer();
+                                    box._layerUpdated = true;
                                 }
                             }
                         }
@@ -545,39 +544,39 @@ namespace SQLCompareTool
                     // 2; the items on 3 and 4 go to 2 and 3, and the sender goes to 4.
                     for (int i = tempLabel._layerCurrent + 1; i < graphlayer + 1; i++)
                     {
-                        foreach (UserControls.DependencyTableInfo tempLabel4 in newTables)
+                        foreach (UserControls.DependencyTableInfo tableInfo in newTables)
                         {
-                            if (tempLabel4._layerCurrent == i)
+                            if (tableInfo._layerCurrent == i)
                             {
-                                if (tempLabel4._layerUpdated == false)
+                                if (tableInfo._layerUpdated == false)
                                 {
-                                    tempLabel4._layerCurrent--;
-                                    tempLabel4.SetLayer();
-                                    tempLabel4._layerUpdated = true;
+                                    tableInfo._layerCurrent--;
+                                    tableInfo.SetLayer();
+                                    tableInfo._layerUpdated = true;
                                 }
                             }
                         }
-                        foreach (UserControls.DependencyNote tempLabel5 in newNotes)
+                        foreach (UserControls.DependencyNote note in newNotes)
                         {
-                            if (tempLabel5._layerCurrent == i)
+                            if (note._layerCurrent == i)
                             {
-                                if (tempLabel5._layerUpdated == false)
+                                if (note._layerUpdated == false)
                                 {
-                                    tempLabel5._layerCurrent--;
-                                    tempLabel5.SetLayer();
-                                    tempLabel5._layerUpdated = true;
+                                    note._layerCurrent--;
+                                    note.SetLayer();
+                                    note._layerUpdated = true;
                                 }
                             }
                         }
-                        foreach (UserControls.DependencyBox tempLabel6 in newBoxes)
+                        foreach (UserControls.DependencyBox box in newBoxes)
                         {
-                            if (tempLabel6._layerCurrent == i)
+                            if (box._layerCurrent == i)
                             {
-                                if (tempLabel6._layerUpdated == false)
+                                if (box._layerUpdated == false)
                                 {
-                                    tempLabel6._layerCurrent--;
-                                    tempLabel6.SetLayer();
-                                    tempLabel6._layerUpdated = true;
+                                    box._layerCurrent--;
+                                    box.SetLayer();
+                                    box._layerUpdated = true;
                                 }
                             }
                         }
@@ -588,46 +587,45 @@ namespace SQLCompareTool
             }
             else if (sender is UserControls.DependencyNote)
             {
-                UserControls.DependencyNote tempLabel = new UserControls.DependencyNote();
-                tempLabel = (UserControls.DependencyNote)sender;
+                UserControls.DependencyNote tempLabel = (UserControls.DependencyNote)sender;
                 // Same reordering as for a table panel above, with a note as the sender.
                 if (tempLabel._FrontOrBack == 0)
                 {
                     for (int i = 1; i < tempLabel._layerCurrent; i++)
                     {
-                        foreach (UserControls.DependencyTableInfo tempLabel4 in newTables)
+                        foreach (UserControls.DependencyTableInfo tableInfo in newTables)
                         {
-                            if (tempLabel4._layerCurrent == i)
+                            if (tableInfo._layerCurrent == i)
                             {
-                                if (tempLabel4._layerUpdated == false)
+                                if (tableInfo._layerUpdated == false)
                                 {
-                                    tempLabel4._layerCurrent++;
-                                    tempLabel4.SetLayer();
-                                    tempLabel4._layerUpdated = true;
+                                    tableInfo._layerCurrent++;
+                                    tableInfo.SetLayer();
+                                    tableInfo._layerUpdated = true;
                                 }
                             }
                         }
-                        foreach (UserControls.DependencyNote tempLabel5 in newNotes)
+                        foreach (UserControls.DependencyNote note in newNotes)
                         {
-                            if (tempLabel5._layerCurrent == i)
+                            if (note._layerCurrent == i)
                             {
-                                if (tempLabel5._layerUpdated == false)
+                                if (note._layerUpdated == false)
                                 {
-                                    tempLabel5._layerCurrent++;
-                                    tempLabel5.SetLayer();
-                                    tempLabel5._layerUpdated = true;
+                                    note._layerCurrent++;
+                                    note.SetLayer();
+                                    note._layerUpdated = true;
                                 }
                             }
                         }
-                        foreach (UserControls.DependencyBox tempLabel6 in newBoxes)
+                        foreach (UserControls.DependencyBox box in newBoxes)
                         {
-                            if (tempLabel6._layerCurrent == i)
+                            if (box._layerCurrent == i)
                             {
-                                if (tempLabel6._layerUpdated == false)
+                                if (box._layerUpdated == false)
                                 {
-                                    tempLabel6._layerCurrent++;
-                                    tempLabel6.SetLayer();
-                                    tempLabel6._layerUpdated = true;
+                                    box._layerCurrent++;
+                                    box.SetLayer();
+                                    box._layerUpdated = true;
                                 }
                             }
                         }
@@ -639,39 +637,39 @@ namespace SQLCompareTool
                 {
                     for (int i = tempLabel._layerCurrent + 1; i < graphlayer + 1; i++)
                     {
-                        foreach (UserControls.DependencyTableInfo tempLabel4 in newTables)
+                        foreach (UserControls.DependencyTableInfo tableInfo in newTables)
                         {
-                            if (tempLabel4._layerCurrent == i)
+                            if (tableInfo._layerCurrent == i)
                             {
-                                if (tempLabel4._layerUpdated == false)
+                                if (tableInfo._layerUpdated == false)
                                 {
-                                    tempLabel4._layerCurrent--;
-                                    tempLabel4.SetLayer();
-                                    tempLabel4._layerUpdated = true;
+                                    tableInfo._layerCurrent--;
+                                    tableInfo.SetLayer();
+                                    tableInfo._layerUpdated = true;
                                 }
                             }
                         }
-                        foreach (UserControls.DependencyNote tempLabel5 in newNotes)
+                        foreach (UserControls.DependencyNote note in newNotes)
                         {
-                            if (tempLabel5._layerCurrent == i)
+                            if (note._layerCurrent == i)
                             {
-                                if (tempLabel5._layerUpdated == false)
+                                if (note._layerUpdated == false)
                                 {
-                                    tempLabel5._layerCurrent--;
-                                    tempLabel5.SetLayer();
-                                    tempLabel5._layerUpdated = true;
+                                    note._layerCurrent--;
+                                    note.SetLayer();
+                                    note._layerUpdated = true;
                                 }
                             }
                         }
-                        foreach (UserControls.DependencyBox tempLabel6 in newBoxes)
+                        foreach (UserControls.DependencyBox box in newBoxes)
                         {
-                            if (tempLabel6._layerCurrent == i)
+                            if (box._layerCurrent == i)
                             {
-                                if (tempLabel6._layerUpdated == false)
+                                if (box._layerUpdated == false)
                                 {
-                                    tempLabel6._layerCurrent--;
-                                    tempLabel6.SetLayer();
-                                    tempLabel6._layerUpdated = true;
+                                    box._layerCurrent--;
+                                    box.SetLayer();
+                                    box._layerUpdated = true;
                                 }
                             }
                         }
@@ -681,27 +679,26 @@ namespace SQLCompareTool
                 }
             }
             //reset layer updated
-            foreach (UserControls.DependencyTableInfo tempLabel4 in newTables)
+            foreach (UserControls.DependencyTableInfo tableInfo in newTables)
             {
                 // The flags must be cleared before the next layer change, or items moved now would
                 // be skipped then.
-                tempLabel4._layerUpdated = false;
+                tableInfo._layerUpdated = false;
             }
-            foreach (UserControls.DependencyNote tempLabel5 in newNotes)
+            foreach (UserControls.DependencyNote note in newNotes)
             {
-                tempLabel5._layerUpdated = false;
+                note._layerUpdated = false;
             }
-            foreach (UserControls.DependencyBox tempLabel6 in newBoxes)
+            foreach (UserControls.DependencyBox box in newBoxes)
             {
-                tempLabel6._layerUpdated = false;
+                box._layerUpdated = false;
             }
         }
         //show the dependency tab
         public void Handler_StatusUpdated(object sender, System.EventArgs e)
         {
             DialogResult result;
-            UserControls.DependencyBox tempLabel = new UserControls.DependencyBox();
-            tempLabel = (UserControls.DependencyBox)sender;
+            UserControls.DependencyBox tempLabel = (UserControls.DependencyBox)sender;
             string text2 = lw.GetLocalString("Show Dependencies that rely in this");
             result = MessageBox.Show(text2 + ": " + tempLabel._name, lw.GetLocalString("Dependencies"), MessageBoxButtons.YesNo);
             if (result == DialogResult.Yes)
@@ -716,8 +713,7 @@ namespace SQLCompareTool
 
         private void Handler_TableInfoRequested(object sender, EventArgs e)
         {
-            UserControls.DependencyBox dependencyBox = new UserControls.DependencyBox();
-            dependencyBox = (UserControls.DependencyBox)sender;
+            UserControls.DependencyBox dependencyBox = (UserControls.DependencyBox)sender;
             UserControls.DependencyTableInfo tableInfo = new UserControls.DependencyTableInfo();
             sqlCompare = SQLCompare.Instance;
             foreach (UserSQLServers user in sqlCompare.userSQLServers)
@@ -1010,36 +1006,35 @@ namespace SQLCompareTool
         }
         #endregion
         #region Circle layout
-        public void GraphicsA(List<UserControls.DependencyBox> newBoxList)
+        public void LayOutCircle(List<UserControls.DependencyBox> newBoxList)
         {
-            double r = 1000;
+            double r = 300;
             int count = newBoxes.Count;
-            // This runs after every box is added, so count is at least 1 here. topx starts past
+            // This runs after every box is added, so count is at least 1 here. boxIndex starts past
             // index 0, which is the main box because it was added first; it is pinned at (500,
             // 500) below. Because theta is rounded down, the steps from 0 to under 360 always
             // number at least count, enough for indexes 1 to count - 1. Example: 7 boxes give
             // theta 51, and the six outer boxes sit at 0, 51, 102, 153, 204 and 255 degrees on a
             // radius of 300.
             int theta = (360 / count);
-            int topx = 0;
-            r = 300;
+            int boxIndex = 0;
             double j = 0;
             while (j < 360)
             {
-                topx++;
+                boxIndex++;
                 double angle = j * (System.Math.PI / 180.0);
                 // The cosine value goes to Top and the sine value to Left, both around 500.
                 // Example: at 0 degrees Top is 800 and Left is 500.
-                int x = (int)(startPointTop + r * System.Math.Cos(angle));
-                int y = (int)(startPointTop + r * System.Math.Sin(angle));
-                if (topx >= newBoxes.Count)
+                int top = (int)(startPointTop + r * System.Math.Cos(angle));
+                int left = (int)(startPointLeft + r * System.Math.Sin(angle));
+                if (boxIndex >= newBoxes.Count)
                 {
                     break;
                 }
                 else
                 {
-                    newBoxes[topx].Top = x;
-                    newBoxes[topx].Left = y;
+                    newBoxes[boxIndex].Top = top;
+                    newBoxes[boxIndex].Left = left;
                     j = (j + theta);
                 }
             }
@@ -1050,37 +1045,36 @@ namespace SQLCompareTool
                 Application.DoEvents();
                 if (tempLabel._MainParent)
                 {
-                    tempLabel.Left = 500;
-                    tempLabel.Top = 500;
-                    tempLabel._parentPointA = 500;
-                    tempLabel._parentPointB = 500;
-                    tempLabel._lineX = 500;
-                    tempLabel._lineY = 500;
+                    tempLabel.Left = startPointLeft;
+                    tempLabel.Top = startPointTop;
+                    tempLabel._parentPointA = startPointLeft;
+                    tempLabel._parentPointB = startPointTop;
+                    tempLabel._lineX = startPointLeft;
+                    tempLabel._lineY = startPointTop;
                 }
             }
         }
         public void DrawCircleGraph()
         {
-            double r = 1000;
+            double r = 300;
             int count = newBoxes.Count;
             // newBoxes holds the main box once the constructor has finished, so count is not 0
-            // when the toolbar calls this. Unlike GraphicsA, the loop runs until j reaches 360 and
+            // when the toolbar calls this. Unlike LayOutCircle, the loop runs until j reaches 360 and
             // skips indexes past the end of the list.
             int theta = (360 / count);
-            int topx = 0;
-            r = 300;
+            int boxIndex = 0;
             double j = 0;
             while (j < 360)
             {
-                topx++;
+                boxIndex++;
                 System.Windows.Forms.Application.DoEvents();
                 double angle = j * (System.Math.PI / 180.0);
-                int x = (int)(startPointTop + r * System.Math.Cos(angle));
-                int y = (int)(startPointTop + r * System.Math.Sin(angle));
-                if (topx < newBoxes.Count)
+                int top = (int)(startPointTop + r * System.Math.Cos(angle));
+                int left = (int)(startPointLeft + r * System.Math.Sin(angle));
+                if (boxIndex < newBoxes.Count)
                 {
-                    newBoxes[topx].Top = x;
-                    newBoxes[topx].Left = y;
+                    newBoxes[boxIndex].Top = top;
+                    newBoxes[boxIndex].Left = left;
                 }
                 j = (j + theta);
             }
@@ -1088,12 +1082,12 @@ namespace SQLCompareTool
             {
                 if (tempLabel._MainParent)
                 {
-                    tempLabel.Left = 500;
-                    tempLabel.Top = 500;
-                    tempLabel._parentPointA = 500;
-                    tempLabel._parentPointB = 500;
-                    tempLabel._lineX = 500;
-                    tempLabel._lineY = 500;
+                    tempLabel.Left = startPointLeft;
+                    tempLabel.Top = startPointTop;
+                    tempLabel._parentPointA = startPointLeft;
+                    tempLabel._parentPointB = startPointTop;
+                    tempLabel._lineX = startPointLeft;
+                    tempLabel._lineY = startPointTop;
                 }
             }
         }
@@ -1127,51 +1121,50 @@ namespace SQLCompareTool
             // textLocationTop was reset to 1 just above, so every paint writes the list from the
             // same place. Without the reset the list would creep down on each repaint.
             Pen p = new Pen(Color.Black, 1);
-            Rectangle rect = new Rectangle(0, 0, 100, 200);
-            foreach (UserControls.DependencyBox tempLabel2 in newBoxes)
+            foreach (UserControls.DependencyBox box in newBoxes)
             {
-                if (tempLabel2._MainParent == false)
+                if (box._MainParent == false)
                 {
                     int x = 0;
                     int y = 0;
-                    foreach (UserControls.DependencyBox tempLabel4 in newBoxes)
+                    foreach (UserControls.DependencyBox parentBox in newBoxes)
                     {
                         // Names on both sides are stored upper-cased, so the exact comparison
                         // matches, and the first match wins. A box whose parent is not found keeps
                         // x and y at 0, so its line runs to the picture box's top-left corner.
-                        if (tempLabel4._name == tempLabel2._parentName)
+                        if (parentBox._name == box._parentName)
                         {
-                            if (tempLabel4._name != tempLabel2._name)
+                            if (parentBox._name != box._name)
                             {
-                                if (tempLabel4._MainParent == false)
+                                if (parentBox._MainParent == false)
                                 {
-                                    y = tempLabel4.Top;
-                                    x = tempLabel4.Left;
-                                    tempLabel2._lineX = tempLabel4.Top;
-                                    tempLabel2._lineY = tempLabel4.Left;
+                                    y = parentBox.Top;
+                                    x = parentBox.Left;
+                                    box._lineX = parentBox.Top;
+                                    box._lineY = parentBox.Left;
                                 }
                                 else
                                 {
                                     // Lines to the main box end at its stored _lineX/_lineY rather
                                     // than at its current position. That is 500, 500 from
                                     // DrawTables, or 1, 200 after the bar layout.
-                                    x = tempLabel4._lineX;
-                                    y = tempLabel4._lineY;
-                                    tempLabel2._lineX = tempLabel4._lineX;
-                                    tempLabel2._lineY = tempLabel4._lineY;
+                                    x = parentBox._lineX;
+                                    y = parentBox._lineY;
+                                    box._lineX = parentBox._lineX;
+                                    box._lineY = parentBox._lineY;
                                 }
                                 break;
                             }
                         }
                     }
-                    Point p1 = new Point(tempLabel2.Left, tempLabel2.Top);
+                    Point p1 = new Point(box.Left, box.Top);
                     Point p2 = new Point(x, y);
                     e.Graphics.DrawLine(p, p1, p2);
                 }
                 else
                 {
                     // The main box gets its parent colour again on every paint.
-                    tempLabel2.ChangeParentColor();
+                    box.ChangeParentColor();
                 }
             }
             using (Font font = new Font("Arial", 14, FontStyle.Bold | FontStyle.Underline))
