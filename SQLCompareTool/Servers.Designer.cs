@@ -35,20 +35,20 @@ namespace SQLCompareTool
             this.compareSQLServersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.currentLoginsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.administrationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.sToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.showAssembliesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showConfigurationsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showDatabasesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showDatabaseFilesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showDatabasePrincipleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showLoginsInfoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.sToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.showSessionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showSessionUsageTimesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showServerInfoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showProceduresToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showSystemInfoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showSystemMemoryToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showSystemProcessesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.showTablesToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.showTablesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.showTransactionLocksToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.spyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lstServers = new System.Windows.Forms.ListView();
@@ -89,31 +89,31 @@ namespace SQLCompareTool
             // administrationToolStripMenuItem
             // 
             this.administrationToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.sToolStripMenuItem,
+            this.showAssembliesToolStripMenuItem,
             this.showConfigurationsToolStripMenuItem,            
             this.showDatabasesToolStripMenuItem,
             this.showDatabaseFilesToolStripMenuItem,
             this.showDatabasePrincipleToolStripMenuItem,
             this.showLoginsInfoToolStripMenuItem,
-            this.sToolStripMenuItem1,
+            this.showSessionsToolStripMenuItem,
             this.showSessionUsageTimesToolStripMenuItem,
             this.showServerInfoToolStripMenuItem,
             this.showProceduresToolStripMenuItem,
             this.showSystemInfoToolStripMenuItem,
             this.showSystemMemoryToolStripMenuItem,
             this.showSystemProcessesToolStripMenuItem,
-            this.showTablesToolStripMenuItem1,
+            this.showTablesToolStripMenuItem,
             this.showTransactionLocksToolStripMenuItem});
             this.administrationToolStripMenuItem.Name = "administrationToolStripMenuItem";
             this.administrationToolStripMenuItem.Size = new System.Drawing.Size(213, 22);
             this.administrationToolStripMenuItem.Text = "Administration";
             // 
-            // sToolStripMenuItem
+            // showAssembliesToolStripMenuItem
             // 
-            this.sToolStripMenuItem.Name = "sToolStripMenuItem";
-            this.sToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
-            this.sToolStripMenuItem.Text = "Show Assemblies";
-            this.sToolStripMenuItem.Click += new System.EventHandler(this.sToolStripMenuItem_Click);
+            this.showAssembliesToolStripMenuItem.Name = "showAssembliesToolStripMenuItem";
+            this.showAssembliesToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.showAssembliesToolStripMenuItem.Text = "Show Assemblies";
+            this.showAssembliesToolStripMenuItem.Click += new System.EventHandler(this.showAssembliesToolStripMenuItem_Click);
             // 
             // showConfigurationsToolStripMenuItem
             // 
@@ -150,12 +150,12 @@ namespace SQLCompareTool
             this.showLoginsInfoToolStripMenuItem.Text = "Show Logins Info";
             this.showLoginsInfoToolStripMenuItem.Click += new System.EventHandler(this.showLoginsInfoToolStripMenuItem_Click);
             // 
-            // sToolStripMenuItem1
+            // showSessionsToolStripMenuItem
             // 
-            this.sToolStripMenuItem1.Name = "sToolStripMenuItem1";
-            this.sToolStripMenuItem1.Size = new System.Drawing.Size(210, 22);
-            this.sToolStripMenuItem1.Text = "Show Sessions";
-            this.sToolStripMenuItem1.Click += new System.EventHandler(this.sToolStripMenuItem1_Click);
+            this.showSessionsToolStripMenuItem.Name = "showSessionsToolStripMenuItem";
+            this.showSessionsToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.showSessionsToolStripMenuItem.Text = "Show Sessions";
+            this.showSessionsToolStripMenuItem.Click += new System.EventHandler(this.showSessionsToolStripMenuItem_Click);
             // 
             // showSessionUsageTimesToolStripMenuItem
             // 
@@ -199,12 +199,12 @@ namespace SQLCompareTool
             this.showSystemProcessesToolStripMenuItem.Text = "Show System Processes";
             this.showSystemProcessesToolStripMenuItem.Click += new System.EventHandler(this.showSystemProcessesToolStripMenuItem_Click);
             // 
-            // showTablesToolStripMenuItem1
+            // showTablesToolStripMenuItem
             // 
-            this.showTablesToolStripMenuItem1.Name = "showTablesToolStripMenuItem1";
-            this.showTablesToolStripMenuItem1.Size = new System.Drawing.Size(210, 22);
-            this.showTablesToolStripMenuItem1.Text = "Show Tables";
-            this.showTablesToolStripMenuItem1.Click += new System.EventHandler(this.showTablesToolStripMenuItem1_Click);
+            this.showTablesToolStripMenuItem.Name = "showTablesToolStripMenuItem";
+            this.showTablesToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.showTablesToolStripMenuItem.Text = "Show Tables";
+            this.showTablesToolStripMenuItem.Click += new System.EventHandler(this.showTablesToolStripMenuItem_Click);
             // 
             // showTransactionLocksToolStripMenuItem
             // 
@@ -283,12 +283,12 @@ namespace SQLCompareTool
         private System.Windows.Forms.ToolStripMenuItem showProceduresToolStripMenuItem;
         private ToolStripMenuItem currentLoginsToolStripMenuItem;
         private ToolStripMenuItem administrationToolStripMenuItem;
-        private ToolStripMenuItem showTablesToolStripMenuItem1;
+        private ToolStripMenuItem showTablesToolStripMenuItem;
         private ToolStripMenuItem showDatabaseFilesToolStripMenuItem;
-        private ToolStripMenuItem sToolStripMenuItem;
+        private ToolStripMenuItem showAssembliesToolStripMenuItem;
         private ToolStripMenuItem showConfigurationsToolStripMenuItem;
         private ToolStripMenuItem showDatabasePrincipleToolStripMenuItem;
-        private ToolStripMenuItem sToolStripMenuItem1;
+        private ToolStripMenuItem showSessionsToolStripMenuItem;
         private ToolStripMenuItem showLoginsInfoToolStripMenuItem;
         private ToolStripMenuItem showServerInfoToolStripMenuItem;
         private ToolStripMenuItem showSystemInfoToolStripMenuItem;

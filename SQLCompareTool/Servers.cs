@@ -219,7 +219,7 @@ namespace SQLCompareTool
             }
         }
 
-        private void sToolStripMenuItem_Click(object sender, EventArgs e)
+        private void showAssembliesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Every handler sets Query before calling ShowDetails, because ShowDetails reads the
             // field and does not take it as a parameter.
@@ -264,7 +264,7 @@ namespace SQLCompareTool
             Query = "StoredProcedures";
             ShowDetails();
         }
-        private void sToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void showSessionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Query = "Sessions";
             ShowDetails();
@@ -297,7 +297,7 @@ namespace SQLCompareTool
         public void MainMenuShowTables(Object sender, EventArgs e)
         {
             Query = "Tables";
-            showTablesToolStripMenuItem1_Click(this, null);
+            showTablesToolStripMenuItem_Click(this, null);
         }
 
 
@@ -335,7 +335,7 @@ namespace SQLCompareTool
             procedures.Show();
         }
 
-        private void showTablesToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void showTablesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Query = "Tables";
             ShowDetails();
