@@ -33,28 +33,28 @@ namespace SQLCompareTool
             this.chkScriptIfExists = new System.Windows.Forms.CheckBox();
             this.chkScriptDrops = new System.Windows.Forms.CheckBox();
             this.chkTablePartitionSchemes = new System.Windows.Forms.CheckBox();
-            this.chkFullTextindexes = new System.Windows.Forms.CheckBox();
+            this.chkFullTextIndexes = new System.Windows.Forms.CheckBox();
             this.chkDRIDefaults = new System.Windows.Forms.CheckBox();
             this.chkXmlIndexes = new System.Windows.Forms.CheckBox();
             this.chkNonClusteredIndexes = new System.Windows.Forms.CheckBox();
             this.chkTriggers = new System.Windows.Forms.CheckBox();
             this.chkIndexPartitionSchemes = new System.Windows.Forms.CheckBox();
-            this.chkFileStreammColumn = new System.Windows.Forms.CheckBox();
+            this.chkFileStreamColumn = new System.Windows.Forms.CheckBox();
             this.chkCollation = new System.Windows.Forms.CheckBox();
             this.chkFileGroup = new System.Windows.Forms.CheckBox();
             this.chkFileStream = new System.Windows.Forms.CheckBox();
             this.chkIdentities = new System.Windows.Forms.CheckBox();
             this.chkAssemblies = new System.Windows.Forms.CheckBox();
             this.chkIndexes = new System.Windows.Forms.CheckBox();
-            this.chkFullTestStopLists = new System.Windows.Forms.CheckBox();
-            this.chkFullTextCalalogs = new System.Windows.Forms.CheckBox();
+            this.chkFullTextStopLists = new System.Windows.Forms.CheckBox();
+            this.chkFullTextCatalogs = new System.Windows.Forms.CheckBox();
             this.chkExtendedProperties = new System.Windows.Forms.CheckBox();
             this.chkDRIWithNoCheck = new System.Windows.Forms.CheckBox();
             this.chkDRIUniqueKeys = new System.Windows.Forms.CheckBox();
             this.chkDRIPrimaryKeys = new System.Windows.Forms.CheckBox();
             this.chkDRINonClustered = new System.Windows.Forms.CheckBox();
-            this.chkDRIindexes = new System.Windows.Forms.CheckBox();
-            this.chkDRIForeigKeys = new System.Windows.Forms.CheckBox();
+            this.chkDRIIndexes = new System.Windows.Forms.CheckBox();
+            this.chkDRIForeignKeys = new System.Windows.Forms.CheckBox();
             this.chkDRIClustered = new System.Windows.Forms.CheckBox();
             this.chkDRIChecks = new System.Windows.Forms.CheckBox();
             this.chkClusteredIndexes = new System.Windows.Forms.CheckBox();
@@ -115,15 +115,15 @@ namespace SQLCompareTool
             this.chkTablePartitionSchemes.Text = "Table Partition Schemes";
             this.chkTablePartitionSchemes.UseVisualStyleBackColor = true;
             // 
-            // chkFullTextindexes
+            // chkFullTextIndexes
             // 
-            this.chkFullTextindexes.AutoSize = true;
-            this.chkFullTextindexes.Location = new System.Drawing.Point(598, 132);
-            this.chkFullTextindexes.Name = "chkFullTextindexes";
-            this.chkFullTextindexes.Size = new System.Drawing.Size(106, 17);
-            this.chkFullTextindexes.TabIndex = 52;
-            this.chkFullTextindexes.Text = "Full Text Indexes";
-            this.chkFullTextindexes.UseVisualStyleBackColor = true;
+            this.chkFullTextIndexes.AutoSize = true;
+            this.chkFullTextIndexes.Location = new System.Drawing.Point(598, 132);
+            this.chkFullTextIndexes.Name = "chkFullTextIndexes";
+            this.chkFullTextIndexes.Size = new System.Drawing.Size(106, 17);
+            this.chkFullTextIndexes.TabIndex = 52;
+            this.chkFullTextIndexes.Text = "Full Text Indexes";
+            this.chkFullTextIndexes.UseVisualStyleBackColor = true;
             // 
             // chkDRIDefaults
             // 
@@ -175,15 +175,15 @@ namespace SQLCompareTool
             this.chkIndexPartitionSchemes.Text = "Index Partition Schemes";
             this.chkIndexPartitionSchemes.UseVisualStyleBackColor = true;
             // 
-            // chkFileStreammColumn
+            // chkFileStreamColumn
             // 
-            this.chkFileStreammColumn.AutoSize = true;
-            this.chkFileStreammColumn.Location = new System.Drawing.Point(598, 82);
-            this.chkFileStreammColumn.Name = "chkFileStreammColumn";
-            this.chkFileStreammColumn.Size = new System.Drawing.Size(116, 17);
-            this.chkFileStreammColumn.TabIndex = 46;
-            this.chkFileStreammColumn.Text = "File Stream Column";
-            this.chkFileStreammColumn.UseVisualStyleBackColor = true;
+            this.chkFileStreamColumn.AutoSize = true;
+            this.chkFileStreamColumn.Location = new System.Drawing.Point(598, 82);
+            this.chkFileStreamColumn.Name = "chkFileStreamColumn";
+            this.chkFileStreamColumn.Size = new System.Drawing.Size(116, 17);
+            this.chkFileStreamColumn.TabIndex = 46;
+            this.chkFileStreamColumn.Text = "File Stream Column";
+            this.chkFileStreamColumn.UseVisualStyleBackColor = true;
             // 
             // chkCollation
             // 
@@ -245,25 +245,25 @@ namespace SQLCompareTool
             this.chkIndexes.Text = "Indexes";
             this.chkIndexes.UseVisualStyleBackColor = true;
             // 
-            // chkFullTestStopLists
+            // chkFullTextStopLists
             // 
-            this.chkFullTestStopLists.AutoSize = true;
-            this.chkFullTestStopLists.Location = new System.Drawing.Point(598, 156);
-            this.chkFullTestStopLists.Name = "chkFullTestStopLists";
-            this.chkFullTestStopLists.Size = new System.Drawing.Size(115, 17);
-            this.chkFullTestStopLists.TabIndex = 39;
-            this.chkFullTestStopLists.Text = "Full Text Stop Lists";
-            this.chkFullTestStopLists.UseVisualStyleBackColor = true;
+            this.chkFullTextStopLists.AutoSize = true;
+            this.chkFullTextStopLists.Location = new System.Drawing.Point(598, 156);
+            this.chkFullTextStopLists.Name = "chkFullTextStopLists";
+            this.chkFullTextStopLists.Size = new System.Drawing.Size(115, 17);
+            this.chkFullTextStopLists.TabIndex = 39;
+            this.chkFullTextStopLists.Text = "Full Text Stop Lists";
+            this.chkFullTextStopLists.UseVisualStyleBackColor = true;
             // 
-            // chkFullTextCalalogs
+            // chkFullTextCatalogs
             // 
-            this.chkFullTextCalalogs.AutoSize = true;
-            this.chkFullTextCalalogs.Location = new System.Drawing.Point(598, 108);
-            this.chkFullTextCalalogs.Name = "chkFullTextCalalogs";
-            this.chkFullTextCalalogs.Size = new System.Drawing.Size(110, 17);
-            this.chkFullTextCalalogs.TabIndex = 38;
-            this.chkFullTextCalalogs.Text = "Full Text Catalogs";
-            this.chkFullTextCalalogs.UseVisualStyleBackColor = true;
+            this.chkFullTextCatalogs.AutoSize = true;
+            this.chkFullTextCatalogs.Location = new System.Drawing.Point(598, 108);
+            this.chkFullTextCatalogs.Name = "chkFullTextCatalogs";
+            this.chkFullTextCatalogs.Size = new System.Drawing.Size(110, 17);
+            this.chkFullTextCatalogs.TabIndex = 38;
+            this.chkFullTextCatalogs.Text = "Full Text Catalogs";
+            this.chkFullTextCatalogs.UseVisualStyleBackColor = true;
             // 
             // chkExtendedProperties
             // 
@@ -315,25 +315,25 @@ namespace SQLCompareTool
             this.chkDRINonClustered.Text = "DRI NonClustered";
             this.chkDRINonClustered.UseVisualStyleBackColor = true;
             // 
-            // chkDRIindexes
+            // chkDRIIndexes
             // 
-            this.chkDRIindexes.AutoSize = true;
-            this.chkDRIindexes.Location = new System.Drawing.Point(443, 223);
-            this.chkDRIindexes.Name = "chkDRIindexes";
-            this.chkDRIindexes.Size = new System.Drawing.Size(85, 17);
-            this.chkDRIindexes.TabIndex = 32;
-            this.chkDRIindexes.Text = "DRI Indexes";
-            this.chkDRIindexes.UseVisualStyleBackColor = true;
+            this.chkDRIIndexes.AutoSize = true;
+            this.chkDRIIndexes.Location = new System.Drawing.Point(443, 223);
+            this.chkDRIIndexes.Name = "chkDRIIndexes";
+            this.chkDRIIndexes.Size = new System.Drawing.Size(85, 17);
+            this.chkDRIIndexes.TabIndex = 32;
+            this.chkDRIIndexes.Text = "DRI Indexes";
+            this.chkDRIIndexes.UseVisualStyleBackColor = true;
             // 
-            // chkDRIForeigKeys
+            // chkDRIForeignKeys
             // 
-            this.chkDRIForeigKeys.AutoSize = true;
-            this.chkDRIForeigKeys.Location = new System.Drawing.Point(443, 199);
-            this.chkDRIForeigKeys.Name = "chkDRIForeigKeys";
-            this.chkDRIForeigKeys.Size = new System.Drawing.Size(109, 17);
-            this.chkDRIForeigKeys.TabIndex = 31;
-            this.chkDRIForeigKeys.Text = "DRI Foreign Keys";
-            this.chkDRIForeigKeys.UseVisualStyleBackColor = true;
+            this.chkDRIForeignKeys.AutoSize = true;
+            this.chkDRIForeignKeys.Location = new System.Drawing.Point(443, 199);
+            this.chkDRIForeignKeys.Name = "chkDRIForeignKeys";
+            this.chkDRIForeignKeys.Size = new System.Drawing.Size(109, 17);
+            this.chkDRIForeignKeys.TabIndex = 31;
+            this.chkDRIForeignKeys.Text = "DRI Foreign Keys";
+            this.chkDRIForeignKeys.UseVisualStyleBackColor = true;
             // 
             // chkDRIClustered
             // 
@@ -375,25 +375,25 @@ namespace SQLCompareTool
             this.Controls.Add(this.chkClusteredIndexes);
             this.Controls.Add(this.chkTablePartitionSchemes);
             this.Controls.Add(this.chkDRIChecks);
-            this.Controls.Add(this.chkFullTextindexes);
+            this.Controls.Add(this.chkFullTextIndexes);
             this.Controls.Add(this.chkDRIClustered);
             this.Controls.Add(this.chkDRIDefaults);
-            this.Controls.Add(this.chkDRIForeigKeys);
+            this.Controls.Add(this.chkDRIForeignKeys);
             this.Controls.Add(this.chkXmlIndexes);
-            this.Controls.Add(this.chkDRIindexes);
+            this.Controls.Add(this.chkDRIIndexes);
             this.Controls.Add(this.chkNonClusteredIndexes);
             this.Controls.Add(this.chkDRINonClustered);
             this.Controls.Add(this.chkTriggers);
             this.Controls.Add(this.chkDRIPrimaryKeys);
             this.Controls.Add(this.chkIndexPartitionSchemes);
             this.Controls.Add(this.chkDRIUniqueKeys);
-            this.Controls.Add(this.chkFileStreammColumn);
+            this.Controls.Add(this.chkFileStreamColumn);
             this.Controls.Add(this.chkDRIWithNoCheck);
             this.Controls.Add(this.chkCollation);
             this.Controls.Add(this.chkExtendedProperties);
             this.Controls.Add(this.chkFileGroup);
-            this.Controls.Add(this.chkFullTextCalalogs);
-            this.Controls.Add(this.chkFullTestStopLists);
+            this.Controls.Add(this.chkFullTextCatalogs);
+            this.Controls.Add(this.chkFullTextStopLists);
             this.Controls.Add(this.chkIdentities);
             this.Controls.Add(this.chkAssemblies);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -414,28 +414,28 @@ namespace SQLCompareTool
         private System.Windows.Forms.CheckBox chkScriptIfExists;
         private System.Windows.Forms.CheckBox chkScriptDrops;
         private System.Windows.Forms.CheckBox chkTablePartitionSchemes;
-        private System.Windows.Forms.CheckBox chkFullTextindexes;
+        private System.Windows.Forms.CheckBox chkFullTextIndexes;
         private System.Windows.Forms.CheckBox chkDRIDefaults;
         private System.Windows.Forms.CheckBox chkXmlIndexes;
         private System.Windows.Forms.CheckBox chkNonClusteredIndexes;
         private System.Windows.Forms.CheckBox chkTriggers;
         private System.Windows.Forms.CheckBox chkIndexPartitionSchemes;
-        private System.Windows.Forms.CheckBox chkFileStreammColumn;
+        private System.Windows.Forms.CheckBox chkFileStreamColumn;
         private System.Windows.Forms.CheckBox chkCollation;
         private System.Windows.Forms.CheckBox chkFileGroup;
         private System.Windows.Forms.CheckBox chkFileStream;
         private System.Windows.Forms.CheckBox chkIdentities;
         private System.Windows.Forms.CheckBox chkAssemblies;
         private System.Windows.Forms.CheckBox chkIndexes;
-        private System.Windows.Forms.CheckBox chkFullTestStopLists;
-        private System.Windows.Forms.CheckBox chkFullTextCalalogs;
+        private System.Windows.Forms.CheckBox chkFullTextStopLists;
+        private System.Windows.Forms.CheckBox chkFullTextCatalogs;
         private System.Windows.Forms.CheckBox chkExtendedProperties;
         private System.Windows.Forms.CheckBox chkDRIWithNoCheck;
         private System.Windows.Forms.CheckBox chkDRIUniqueKeys;
         private System.Windows.Forms.CheckBox chkDRIPrimaryKeys;
         private System.Windows.Forms.CheckBox chkDRINonClustered;
-        private System.Windows.Forms.CheckBox chkDRIindexes;
-        private System.Windows.Forms.CheckBox chkDRIForeigKeys;
+        private System.Windows.Forms.CheckBox chkDRIIndexes;
+        private System.Windows.Forms.CheckBox chkDRIForeignKeys;
         private System.Windows.Forms.CheckBox chkDRIClustered;
         private System.Windows.Forms.CheckBox chkDRIChecks;
         private System.Windows.Forms.CheckBox chkClusteredIndexes;

@@ -41,16 +41,16 @@ namespace SQLCompareTool
         /// </summary>
         private void btnScriptNow_Click(object sender, EventArgs e)
         {
-            // Control names and option field names differ in spelling. Match each pair as written
-            // here when adding an option.
+            // Control names and option field names differ in case (DRI and Dri, Xml and XML). Match
+            // each pair as written here when adding an option.
             returnOptions.chkAssemblies = chkAssemblies.Checked;
             returnOptions.chkClusteredIndexes = chkClusteredIndexes.Checked;
             returnOptions.chkCollation = chkCollation.Checked;
             returnOptions.chkDriChecks = chkDRIChecks.Checked;
             returnOptions.chkDriClustered = chkDRIClustered.Checked;
             returnOptions.chkDriDefaults = chkDRIDefaults.Checked;
-            returnOptions.chkDriForeignKeys = chkDRIForeigKeys.Checked;
-            returnOptions.chkDriIndexes = chkDRIindexes.Checked;
+            returnOptions.chkDriForeignKeys = chkDRIForeignKeys.Checked;
+            returnOptions.chkDriIndexes = chkDRIIndexes.Checked;
             returnOptions.chkDriNonClustered = chkDRINonClustered.Checked;
             returnOptions.chkDriPrimaryKeys = chkDRIPrimaryKeys.Checked;
             returnOptions.chkDriUniqueKeys = chkDRIUniqueKeys.Checked;
@@ -58,10 +58,10 @@ namespace SQLCompareTool
             returnOptions.chkExtendedProperties = chkExtendedProperties.Checked;
             returnOptions.chkFileGroup = chkFileGroup.Checked;
             returnOptions.chkFileStream = chkFileStream.Checked;
-            returnOptions.chkFileStreamColumn = chkFileStreammColumn.Checked;
-            returnOptions.chkFullTextCatalogs = chkFullTextCalalogs.Checked;
-            returnOptions.chkFullTextIndexes = chkFullTextindexes.Checked;
-            returnOptions.chkFullTextStopLists = chkFullTestStopLists.Checked;
+            returnOptions.chkFileStreamColumn = chkFileStreamColumn.Checked;
+            returnOptions.chkFullTextCatalogs = chkFullTextCatalogs.Checked;
+            returnOptions.chkFullTextIndexes = chkFullTextIndexes.Checked;
+            returnOptions.chkFullTextStopLists = chkFullTextStopLists.Checked;
             returnOptions.chkIdentities = chkIdentities.Checked;
             returnOptions.chkIndexes = chkIndexes.Checked;
             returnOptions.chkIndexPartitionSchemes = chkIndexPartitionSchemes.Checked;
