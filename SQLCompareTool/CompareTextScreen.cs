@@ -187,7 +187,6 @@ namespace SQLCompareTool
                         mytable = ds.Tables[0];
                         foreach (DataRow r in mytable.Rows)
                         {
-                            var frmSearchResults = new DrawDependencyDetail();
                             strVarData.AppendLine( r[0].ToString());
                             newProg.SetChildText(r[0].ToString());
 
