@@ -364,12 +364,12 @@ namespace SQLCompareTool
                                     {
                                         if (itemSprocsA.Key.ToString() == item.Key.ToString())
                                         {
-                                            foreach (DictionaryEntry item2 in this.storedProcB)
+                                            foreach (DictionaryEntry itemSprocsB in this.storedProcB)
                                             {
-                                                if (item2.Key.ToString() == itemB.Key.ToString() &&
-                                                itemSprocsA.Key.ToString() == item2.Key.ToString())
+                                                if (itemSprocsB.Key.ToString() == itemB.Key.ToString() &&
+                                                itemSprocsA.Key.ToString() == itemSprocsB.Key.ToString())
                                                 {
-                                                    if (itemSprocsA.Value.ToString() == item2.Value.ToString())
+                                                    if (itemSprocsA.Value.ToString() == itemSprocsB.Value.ToString())
                                                     {
                                                         tblCompare.storedProcsMatch = "true";
                                                         tblCompare.identical = 2;
@@ -386,7 +386,7 @@ namespace SQLCompareTool
                                                         tblCompare.storedProcsMatch = "false";
 
                                                         var rNoMatch = new ReportItems();
-                                                        rNoMatch._item = item2.Key.ToString();
+                                                        rNoMatch._item = itemSprocsB.Key.ToString();
                                                         rNoMatch._itemMatch = 1;
                                                         newReport._items.Add(rNoMatch);
                                                         break;

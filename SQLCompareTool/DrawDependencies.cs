@@ -699,8 +699,8 @@ namespace SQLCompareTool
         {
             DialogResult result;
             UserControls.DependencyBox tempLabel = (UserControls.DependencyBox)sender;
-            string text2 = lw.GetLocalString("Show Dependencies that rely in this");
-            result = MessageBox.Show(text2 + ": " + tempLabel._name, lw.GetLocalString("Dependencies"), MessageBoxButtons.YesNo);
+            string prompt = lw.GetLocalString("Show Dependencies that rely in this");
+            result = MessageBox.Show(prompt + ": " + tempLabel._name, lw.GetLocalString("Dependencies"), MessageBoxButtons.YesNo);
             if (result == DialogResult.Yes)
             {
                 // Direction 1 lists what the clicked object references. The new form runs all its

@@ -142,18 +142,18 @@ namespace SQLCompareTool
             // Consecutive spaces give empty words, which only match if an empty word was added.
             string[] strArray = _inputString.Split(' ');
 
-            List<Translation> _translateAdd = new List<Translation>();
+            List<Translation> inputWords = new List<Translation>();
             for (int i = 0; i < strArray.Length; i++)
             {
                 Translation translateRow = new Translation();
                 translateRow.inputString = strArray[i].ToString();
                 translateRow.language = _language;
                 translateRow.outputString = _outputString;
-                _translateAdd.Add(translateRow);
+                inputWords.Add(translateRow);
             }
 
             translateReturn = new List<Translation>();
-            foreach (Translation row in _translateAdd)
+            foreach (Translation row in inputWords)
             {
                 foreach (Translation rowAdd in translateAdd)
                 {
